@@ -1,0 +1,52 @@
+using System.Collections.Generic;
+using AssetBundleBrowser.AssetBundlePacker;
+using UnityEngine;
+
+/// <summary>
+/// Holds polygon paths parsed from saved strings and applies one to the collider by key.
+/// </summary>
+public class Collider2DPoints : MonoBehaviour
+{
+    public SpriteRenderer SpriteRenderer;
+    public PolygonCollider2D PolygonCollider2D;
+    
+    public List<string> PointsKeyValueList = new List<string>();
+    public Dictionary<string, Vector2[]> PointsDic = new Dictionary<string, Vector2[]>();
+    
+    public int DropAlpha;
+    public int Offset;
+    private Dictionary<int, List<Vector2>> heightCornerDic = new Dictionary<int, List<Vector2>>();
+    private List<Vector2> cornerList = new List<Vector2>();
+    private List<int> heightList = new List<int>();
+    private int canSplitCount;
+    private int remainCount;
+    private int curReadedHeight;
+
+    void Awake()
+    {
+        for (int i = 0; i < PointsKeyValueList.Count; i++)
+        {
+            // Expected format is "key|x,y#x,y#...". Floats are parsed with the current culture,
+            // and a repeated key throws.
+            var strs = PointsKeyValueList[i].Split('|');
+            string key = strs[0];
+            var strs2 = strs[1].Split('#');
+            Vector2[] array = new Vector2[strs2.Length];
+            for (int j = 0; j < strs2.Length; j++)
+            {
+                var strs3 = strs2[j].Split(',');
+                Vector2 point = new Vector2(float.Parse(strs3[0]), float.Parse(strs3[1]));
+                array[j] = point;
+            }
+            PointsDic.Add(key, array);
+        }
+    }
+
+    public void SetPoints(string configKey)
+    {
+        // Replaces all existing paths with a single path. An unknown key throws
+        // KeyNotFoundException.
+        this.PolygonCollider2D.pathCount = 1;
+        this.PolygonCollider2D.SetPath(0, this.PointsDic[configKey]);
+    }
+}
