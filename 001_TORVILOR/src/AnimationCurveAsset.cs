@@ -2,6 +2,8 @@ using UnityEngine;
 
 namespace TORVILOR {
     public partial class AnimationCurveAsset : ScriptableObject {
+        public AnimationCurve curve;
+
         public AnimationCurveAsset() {
             curve = AnimationCurve.Linear(0,0,1,1);
         }

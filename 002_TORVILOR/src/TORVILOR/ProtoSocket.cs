@@ -64,7 +64,8 @@ namespace TORVILOR
             mSocket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
             try
             {
-                mSocket.ConnectAsync(mConnectAsync);
+                // A call that completes at once returns false and raises no Completed event.
+                if (!mSocket.ConnectAsync(mConnectAsync)) OnConnected(mSocket, mConnectAsync);
             }
             catch (Exception e){ DoError("ConnectAsync Error : " + e.Message);}
         }
@@ -78,7 +79,7 @@ namespace TORVILOR
                 byte[] buff = new byte[size];
                 Buffer.BlockCopy(pack, 0, buff, 0, size);
                 mSendAsync.SetBuffer(buff, 0, buff.Length);
-                mSocket.SendAsync(mSendAsync);
+                if (!mSocket.SendAsync(mSendAsync)) OnSended(mSocket, mSendAsync);
 
             }
             catch (Exception e){ DoError("SendAsync Error : " + e.Message); }
@@ -106,7 +107,7 @@ namespace TORVILOR
         {
             try
             {
-                mSocket.ReceiveAsync(mReceiveAsync);
+                if (!mSocket.ReceiveAsync(mReceiveAsync)) OnReceived(mSocket, mReceiveAsync);
             }
             catch (Exception e) { DoError("ReceiveAsync Error : " + e.Message); }
         }
@@ -167,7 +168,7 @@ namespace TORVILOR
                     try
                     {
                         e.SetBuffer(e.Offset + e.BytesTransferred, e.Count - e.BytesTransferred);
-                        mSocket.SendAsync(e);
+                        if (!mSocket.SendAsync(e)) OnSended(mSocket, e);
                     }
                     catch (Exception ex) { DoError("OnSended-SendAsync Error : " + ex.Message); }
                 }
