@@ -20,6 +20,8 @@ namespace UnityEngine
 
         /// <summary>Raised by Reset, so that other stand-ins clear their own state.</summary>
         public static event Action OnReset;
+        /// <summary>Raised each frame after Update, with the frame's delta time (tween libraries).</summary>
+        internal static event Action<float> OnTweenFrame;
 
         /// <summary>Destroys every object and starts a new world at time 0.</summary>
         public static void Reset()
@@ -57,6 +59,7 @@ namespace UnityEngine
             RunStarts();
             foreach (MonoBehaviour mb in Live()) CallMessage(mb, "Update");
             ResumeCoroutines(Coroutine.Phase.Update);
+            OnTweenFrame?.Invoke(Time.deltaTime);
             RunInvokes();
             foreach (MonoBehaviour mb in Live()) CallMessage(mb, "LateUpdate");
             ResumeCoroutines(Coroutine.Phase.EndOfFrame);
