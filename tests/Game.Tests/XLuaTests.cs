@@ -1,6 +1,8 @@
 using System;
+using System.Collections;
 using UnityEngine;
 using XLua;
+using XLua.CSObjectWrap;
 using Xunit;
 using LuaAPI = XLua.LuaDLL.Lua;
 
@@ -41,6 +43,22 @@ namespace Game.Tests
                 var t = (LuaTable)f.Call(2, 3)[0];
                 t.Get(1, out int sum);
                 Assert.Equal((5, "23", 1), (sum, t.Get<string>("n"), t.Length));
+            }
+        }
+
+        class Runner : MonoBehaviour { }
+
+        [Fact]
+        public void LuaTableDrivesCoroutineAsEnumerator()
+        {
+            using (var env = new LuaEnv())
+            {
+                env.translator.AddInterfaceBridgeCreator(typeof(IEnumerator), SystemCollectionsIEnumeratorBridge.__Create);
+                env.DoString("steps = 0 it = { MoveNext = function(self) steps = steps + 1 self.Current = steps return steps <= 3 end }");
+                var routine = env.Global.Get<IEnumerator>("it");
+                new GameObject("runner").AddComponent<Runner>().StartCoroutine(routine);
+                for (int i = 0; i < 6; i++) Host.Step();
+                Assert.Equal((4, 4L), (env.Global.Get<int>("steps"), routine.Current));
             }
         }
     }
