@@ -61,5 +61,19 @@ namespace Game.Tests
                 Assert.Equal((4, 4L), (env.Global.Get<int>("steps"), routine.Current));
             }
         }
+
+        [Fact]
+        public void PageViewIsDrivenFromLua()
+        {
+            var view = new GameObject("pages").AddComponent<UnityEngine.UI.PageView>();
+            for (int i = 0; i < 3; i++) new GameObject("page" + i).transform.SetParent(view.transform);
+            Host.Step();
+            using (var env = new LuaEnv())
+            {
+                env.translator.DelayWrapLoader(typeof(UnityEngine.UI.PageView), UnityEngineUIPageViewWrap.__Register);
+                var drive = (LuaFunction)env.DoString("return function(pv) pv:GotoPage(2, false) local a = pv.currentPage pv:PrevPage() return a, pv.currentPage, pv:HasNextPage(), pv.totalPage end")[0];
+                Assert.Equal(new object[] { 2L, 1L, true, 3L }, drive.Call(view));
+            }
+        }
     }
 }

@@ -2,6 +2,8 @@ using System;
 using UnityEngine;
 using XLua;
 using UnityEngine.UI;
+using LuaAPI = XLua.LuaDLL.Lua;
+using RealStatePtr = System.IntPtr;
 
 namespace XLua.CSObjectWrap
 {
