@@ -112,6 +112,8 @@ namespace UnityEngine
                     if (f.IsInitOnly && f.FieldType.IsGenericType && f.Name == "m_Coroutines") continue;
                     if (s_Skip.Contains(f.Name)) continue;
                     object v = f.GetValue(src);
+                    // Dictionaries, delegates and run-time listeners are not serialized: the copy keeps its own.
+                    if (v is IDictionary || v is Delegate || v is Events.UnityEvent) continue;
                     f.SetValue(dst, CopyValue(v));
                 }
             }

@@ -1,0 +1,30 @@
+// Stand-in for UnityEngine.CapsuleCollider2D: a capsule taken as its bounding box; OverlapCollider
+// counts the other enabled 2D colliders whose world bounds overlap it and pass the filter.
+using System;
+
+namespace UnityEngine
+{
+    public partial class CapsuleCollider2D : Collider2D
+    {
+        public Vector2 size = Vector2.one;
+
+        internal override Bounds WorldBounds() { return BoxBounds(size); }
+
+        /// <summary>Fills results as far as it holds and returns how many colliders overlap.</summary>
+        public int OverlapCollider(ContactFilter2D contactFilter, Collider2D[] results)
+        {
+            Bounds a = WorldBounds();
+            int n = 0;
+            foreach (Collider2D c in FindObjectsOfType<Collider2D>())
+            {
+                if (c == this) continue;
+                if (contactFilter.useLayerMask && ((1 << c.gameObject.layer) & contactFilter.layerMask) == 0) continue;
+                Bounds b = c.WorldBounds();
+                if (a.min.x > b.max.x || b.min.x > a.max.x || a.min.y > b.max.y || b.min.y > a.max.y) continue;
+                if (n < results.Length) results[n] = c;
+                n++;
+            }
+            return n;
+        }
+    }
+}
