@@ -1,0 +1,62 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// The game's bridge to the phone platform. Without a native plugin it answers as a device with
+/// no store: no products, no permission; its events are raised by the platform only.
+/// </summary>
+public class WJUtils {
+	public delegate void EventAppendWatermarkOver( Texture2D tex );
+	public delegate void RewardVideoCallbackDelegate( string placement, int count );
+	public delegate void OnActionCallbackDelegate( int action, string result );
+
+	public static event Action<string> OnSubscription;
+	public static event Action OnInterstitialStart;
+	public static event Action OnInterstitialStop;
+	public static event RewardVideoCallbackDelegate OnGetFreeRewardVideoStart;
+	public static event RewardVideoCallbackDelegate OnGetFreeRewardVideoClose;
+
+	private const string DEVICE_UID_KEY = "WJUtils_DeviceUID";
+
+	public static string GetChannelName() {
+		return "";
+	}
+
+	// The unique id is made once per device as hex digits and kept.
+	public static string GetDeviceUID() {
+		string uid = PlayerPrefs.GetString( DEVICE_UID_KEY, "" );
+		if (uid == "") {
+			uid = Guid.NewGuid().ToString( "N" ).ToUpper();
+			PlayerPrefs.SetString( DEVICE_UID_KEY, uid );
+		}
+		return uid;
+	}
+
+	public static void ShowMessageBox( string message ) {
+		Debug.Log( "MessageBox: " + message );
+	}
+
+	// Each entry is a dictionary with "productID", "productPrice" and so on; no store, no products.
+	public static List<object> GetProductInfoList() {
+		return new List<object>();
+	}
+
+	public static void CallAction_Void( int action, string param ) {
+		Debug.Log( "CallAction_Void: " + action + " " + param );
+	}
+
+	public static void RequestCameraPermission() {
+	}
+
+	public static bool CheckPermission( string permission ) {
+		return false;
+	}
+
+	// Called by the platform with the subscription's expiry time in seconds.
+	public static void OnSubscriptionCallback( string time ) {
+		if (OnSubscription != null) {
+			OnSubscription( time );
+		}
+	}
+}
