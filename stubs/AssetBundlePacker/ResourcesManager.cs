@@ -9,6 +9,8 @@ namespace AssetBundleBrowser.AssetBundlePacker
 {
     public static partial class ResourcesManager
     {
+        public static Object LoadByRelativePath(string path) { return Host.GetAsset(path); }
+
         /// <summary>Resolves with the asset registered under the path, or rejects when there is none of that type.</summary>
         public static IPromise<Object> LoadByRelativePathPromise(Type type, string path, Action<float> onProgress = null)
         {
