@@ -6,10 +6,8 @@ using UnityEngine;
 using UnityEngine.UI;
 using TMPro;
 using TORVILOR;
-using LBLib;
 using AssetBundleBrowser.AssetBundlePacker;
 using DG.Tweening;
-using Promise;
 
 /// <summary>
 /// 人台

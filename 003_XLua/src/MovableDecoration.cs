@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using ContainerCore.CommonUI;
 using DG.Tweening;
 using UnityEngine;
 

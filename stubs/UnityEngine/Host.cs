@@ -26,10 +26,12 @@ namespace UnityEngine
         /// <summary>Destroys every object and starts a new world at time 0.</summary>
         public static void Reset()
         {
-            foreach (GameObject go in s_Objects.ToArray())
-            {
-                if (go.transform.parent == null) go.DestroyNow();
-            }
+            // Twice, for objects made while others were destroyed (a singleton read in OnDestroy).
+            for (int pass = 0; pass < 2; pass++)
+                foreach (GameObject go in s_Objects.ToArray())
+                {
+                    if (go.transform.parent == null) go.DestroyNow();
+                }
             s_Objects.Clear();
             s_StartQueue.Clear();
             s_Coroutines.Clear();
