@@ -1,48 +1,52 @@
 using System;
 using System.Collections;
+using System.IO;
 using UnityEngine;
+using UnityEngine.UI;
 using XLua;
 using XLua.CSObjectWrap;
 using Xunit;
-using LuaAPI = XLua.LuaDLL.Lua;
 
 namespace Game.Tests
 {
     public class XLuaTests : World
     {
-        public class Box { public int Size; public string Label; public void Fail() { throw new InvalidOperationException("boom"); } }
-
-        /// <summary>A test-side wrap in the generated wraps' shape.</summary>
-        static void RegisterBox(IntPtr L)
+        public XLuaTests()
         {
-            ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
-            Utils.BeginObjectRegister(typeof(Box), L, translator, 0, 1, 2, 1);
-            Utils.RegisterFunc(L, Utils.METHOD_IDX, "Fail", l => { try { ((Box)translator.FastGetCSObj(l, 1)).Fail(); return 0; } catch (Exception e) { return LuaAPI.luaL_error(l, "c# exception:" + e); } });
-            Utils.RegisterFunc(L, Utils.GETTER_IDX, "Size", l => { LuaAPI.xlua_pushinteger(l, ((Box)translator.FastGetCSObj(l, 1)).Size); return 1; });
-            Utils.RegisterFunc(L, Utils.GETTER_IDX, "Label", l => { LuaAPI.lua_pushstring(l, ((Box)translator.FastGetCSObj(l, 1)).Label); return 1; });
-            Utils.RegisterFunc(L, Utils.SETTER_IDX, "Size", l => { ((Box)translator.FastGetCSObj(l, 1)).Size = LuaAPI.xlua_tointeger(l, 2); return 0; });
-            Utils.EndObjectRegister(typeof(Box), L, translator, null, null, null, null, null);
-            Utils.BeginClassRegister(typeof(Box), L, l => { if (LuaAPI.lua_gettop(l) != 1) return LuaAPI.luaL_error(l, "invalid arguments"); translator.Push(l, new Box { Label = "new" }); return 1; }, 2, 0, 0);
-            Utils.RegisterObject(L, translator, Utils.CLS_IDX, "Seven", 7);
-            Utils.EndClassRegister(typeof(Box), L, translator);
+            Application.dataPath = Path.Combine(AppContext.BaseDirectory, "Assets");
+        }
+
+        static LuaFunction Func(LuaEnv env, string body)
+        {
+            return (LuaFunction)env.DoString("return function(...) " + body + " end")[0];
         }
 
         [Fact]
-        public void RegisteredTypeIsReachedFromLua()
+        public void WrapsServeLua()
         {
+            var scene = new GameObject("scene").AddComponent<P003Scene>();
+            scene.BackBtn = new GameObject("back").AddComponent<Button>();
+            scene.Dress = new GameObject("dress").AddComponent<SpriteRenderer>();
+            var view = new GameObject("pages").AddComponent<PageView>();
+            for (int i = 0; i < 3; i++) new GameObject("page" + i).transform.SetParent(view.transform);
+            Host.Step();
             using (var env = new LuaEnv())
             {
-                env.translator.DelayWrapLoader(typeof(Box), RegisterBox);
-                object[] r = env.DoString("local B = CS.Game.Tests.XLuaTests.Box local b = B() b.Size = B.Seven + 1 return b, b.Size, b.Label, select(2, pcall(B, 1)), pcall(b.Fail, b)");
-                Assert.Equal(8, ((Box)r[0]).Size);
-                Assert.Equal(new object[] { 8L, "new", "invalid arguments", false }, r[1..5]);
-                Assert.Contains("c# exception:System.InvalidOperationException: boom", (string)r[5]);
-                env.Global.Get("tbl", out LuaTable none);
-                Assert.Null(none);
-                var f = env.DoString("return function(a, b) return { a + b, n = a .. b } end")[0] as LuaFunction;
-                var t = (LuaTable)f.Call(2, 3)[0];
-                t.Get(1, out int sum);
-                Assert.Equal((5, "23", 1), (sum, t.Get<string>("n"), t.Length));
+                env.translator.DelayWrapLoader(typeof(DecorationData), DecorationDataWrap.__Register);
+                env.translator.DelayWrapLoader(typeof(P003Scene), P003SceneWrap.__Register);
+                env.translator.DelayWrapLoader(typeof(PageView), UnityEngineUIPageViewWrap.__Register);
+
+                object[] deco = env.DoString("local d = CS.DecorationData() d:GetDataFromPref('3|P003:Lamp') d.StarLevel = d.StarLevel + 1 d:SaveDataTemporarily() " +
+                    "return d.Pref, d.ConfigKey, pcall(d.GetDataFromPref, d, 'x')");
+                Assert.Equal(new object[] { "4|P003:Lamp", "P003:Lamp", false }, deco[..3]);
+                Assert.StartsWith("c# exception:System.FormatException", (string)deco[3]);
+
+                object[] sc = Func(env, "local s = ... local b = s.BackBtn s.LeftBtn = b s.Sprite = s.Dress return b, s.LeftBtn == b").Call(scene);
+                Assert.Equal(new object[] { scene.BackBtn, true }, sc);
+                Assert.Same(scene.Dress, scene.Sprite);
+
+                object[] pages = Func(env, "local pv = ... pv:GotoPage(2, false) local a = pv.currentPage pv:PrevPage() return a, pv.currentPage, pv:HasNextPage(), pv.totalPage").Call(view);
+                Assert.Equal(new object[] { 2L, 1L, true, 3L }, pages);
             }
         }
 
@@ -63,17 +67,40 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void PageViewIsDrivenFromLua()
+        public void XLuaManagerRequiresCommonModulesAndLogsErrors()
         {
-            var view = new GameObject("pages").AddComponent<UnityEngine.UI.PageView>();
-            for (int i = 0; i < 3; i++) new GameObject("page" + i).transform.SetParent(view.transform);
-            Host.Step();
-            using (var env = new LuaEnv())
-            {
-                env.translator.DelayWrapLoader(typeof(UnityEngine.UI.PageView), UnityEngineUIPageViewWrap.__Register);
-                var drive = (LuaFunction)env.DoString("return function(pv) pv:GotoPage(2, false) local a = pv.currentPage pv:PrevPage() return a, pv.currentPage, pv:HasNextPage(), pv.totalPage end")[0];
-                Assert.Equal(new object[] { 2L, 1L, true, 3L }, drive.Call(view));
-            }
+            var manager = MonoSingleton<XLuaManager>.Instance;
+            manager.SafeDoString("require 'Assets/MainApp/GameCommonLuaScripts/GlobalCommonRequire'");
+            object[] loaded = manager.luaEnv.DoString("return package.loaded['Assets/MainApp/GameCommonLuaScripts/GlobalCommonRequire']");
+            Assert.IsType<LuaTable>(loaded[0]);
+
+            manager.SafeDoString("this is not lua");
+            Assert.True(Logged(LogType.Error, "xLua exception"));
+            manager.QuitGame();
+            Assert.Null(manager.luaEnv.DoString("return package.loaded['Assets/MainApp/GameCommonLuaScripts/GlobalCommonRequire']")[0]);
+        }
+
+        [Fact]
+        public void DebugDrawsReadLuaGridAndPath()
+        {
+            var go = new GameObject("map");
+            go.AddComponent<BoxCollider2D>().size = new Vector2(2, 2);
+            var map = go.AddComponent<LuaBehaviour>();
+            map.luaScript = new TextAsset("local M = { gridRowCount = 2 } function M:RefreshData() self.data = { { 0, 1 }, { 1, 0 } } end function M:GetData() return self.data end return M") { name = "Map.lua" };
+            var path = go.AddComponent<LuaBehaviour>();
+            path.luaScript = new TextAsset("return { m_Path = {} }") { name = "FindPath" };
+            var mapDraw = go.AddComponent<MapDebugDraw>();
+            var pathDraw = go.AddComponent<PathDebugDraw>();
+
+            Host.CallMessage(mapDraw, "OnDrawGizmosSelected");
+            Assert.Equal(16, Gizmos.Drawn.Count);
+            Assert.Equal(8, Gizmos.Drawn.FindAll(d => d.EndsWith(Color.yellow.ToString())).Count);
+            Assert.Contains("Line (-1.0, 0.0, 0.0) (-1.0, 1.0, 0.0) " + Color.yellow, Gizmos.Drawn);
+
+            Gizmos.Drawn.Clear();
+            Func(MonoSingleton<XLuaManager>.Instance.luaEnv, "local t, a, b, c = ... t.m_Path = { a, b, c }").Call(path.GetTable(), new Vector2(0, 0), new Vector2(1, 0), new Vector2(1, 2));
+            Host.CallMessage(pathDraw, "OnDrawGizmosSelected");
+            Assert.Equal(new[] { "Line (0.0, 0.0, 0.0) (1.0, 0.0, 0.0) " + Color.green, "Line (1.0, 0.0, 0.0) (1.0, 2.0, 0.0) " + Color.green }, Gizmos.Drawn);
         }
     }
 }

@@ -1,0 +1,2 @@
+-- Placeholder: the game's ConfigCodeCommonRequire module did not ship.
+return {}

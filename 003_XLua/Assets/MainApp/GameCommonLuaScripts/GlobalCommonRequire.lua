@@ -1,0 +1,2 @@
+-- Placeholder: the game's GlobalCommonRequire module did not ship.
+return {}

@@ -1,0 +1,2 @@
+-- Placeholder: the game's HelperCommonRequire module did not ship.
+return {}

@@ -1,0 +1,2 @@
+-- Placeholder: the game's PageCommonRequire module did not ship.
+return {}
