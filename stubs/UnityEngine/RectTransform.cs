@@ -1,0 +1,9 @@
+// Stand-in for UnityEngine.RectTransform: a Transform with a size; rect is centred on its pivot.
+namespace UnityEngine
+{
+    public partial class RectTransform : Transform
+    {
+        public Vector2 sizeDelta { get; set; }
+        public Rect rect { get { return new Rect(-sizeDelta.x / 2f, -sizeDelta.y / 2f, sizeDelta.x, sizeDelta.y); } }
+    }
+}
