@@ -32,6 +32,7 @@ namespace Game.Tests
             IWebProxy proxy = HttpClient.DefaultProxy;
             HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:" + port, true);
             SetServerTime(1000, 1);
+            new GameObject("xlua").AddComponent<XLuaEnvStarter>();
             try
             {
                 var mt = MTUtils.Instance;

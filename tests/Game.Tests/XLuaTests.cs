@@ -11,9 +11,42 @@ namespace Game.Tests
 {
     public class XLuaTests : World
     {
+        readonly XLuaEnvStarter m_Starter;
+
         public XLuaTests()
         {
             Application.dataPath = Path.Combine(AppContext.BaseDirectory, "Assets");
+            LuaEnv.CreateObjectTranslatorDelegate = null;
+            LuaEnv.CreateDelegateBridgeDelegate = null;
+            m_Starter = new GameObject("xlua").AddComponent<XLuaEnvStarter>();
+        }
+
+        [Fact]
+        public void StarterInstallsGeneratedTranslatorAndBridges()
+        {
+            using (var env = new LuaEnv())
+            {
+                Assert.IsType<ObjectTranslatorExtensions>(env.translator);
+                env.DoString("f = function() return true end");
+                Assert.IsType<DelegateBridgeExtensions>(env.Global.Get<Func<bool>>("f").Target);
+                Assert.IsType<LuaTable>(env.DoString("return CS.UnityEngine.UI.PageView")[0]);
+            }
+            Host.Step();
+            Assert.True(m_Starter.gameObject == null);
+        }
+
+        [Fact]
+        public void LuaFunctionsBecomeListedDelegates()
+        {
+            using (var env = new LuaEnv())
+            {
+                env.DoString("calls = {} yes = function() return true end get = function() return 2.5 end add = function(a, b) calls[#calls + 1] = a calls[#calls + 1] = b end");
+                Assert.True(env.Global.Get<Func<bool>>("yes")());
+                Assert.Equal(2.5f, env.Global.Get<DG.Tweening.Core.DOGetter<float>>("get")());
+                env.Global.Get<Action<int, int>>("add")(3, 4);
+                Assert.Equal("3,4", env.DoString("return table.concat(calls, ',')")[0]);
+                Assert.Null(env.Global.Get<Func<int, int>>("yes"));
+            }
         }
 
         static LuaFunction Func(LuaEnv env, string body)
@@ -32,9 +65,6 @@ namespace Game.Tests
             Host.Step();
             using (var env = new LuaEnv())
             {
-                env.translator.DelayWrapLoader(typeof(DecorationData), DecorationDataWrap.__Register);
-                env.translator.DelayWrapLoader(typeof(P003Scene), P003SceneWrap.__Register);
-                env.translator.DelayWrapLoader(typeof(PageView), UnityEngineUIPageViewWrap.__Register);
 
                 object[] deco = env.DoString("local d = CS.DecorationData() d:GetDataFromPref('3|P003:Lamp') d.StarLevel = d.StarLevel + 1 d:SaveDataTemporarily() " +
                     "return d.Pref, d.ConfigKey, pcall(d.GetDataFromPref, d, 'x')");
@@ -47,6 +77,14 @@ namespace Game.Tests
 
                 object[] pages = Func(env, "local pv = ... pv:GotoPage(2, false) local a = pv.currentPage pv:PrevPage() return a, pv.currentPage, pv:HasNextPage(), pv.totalPage").Call(view);
                 Assert.Equal(new object[] { 2L, 1L, true, 3L }, pages);
+
+                var main = (TORVILOR.MODULE.DailyBonus.DailyBonusMainScript)env.DoString("return CS.DailyBonusManager.Show({}, {}, {}, '50', nil, function(day, coins) got = day .. 'x' .. coins end)")[0];
+                Host.Step();
+                main.CollectReward(1, 50);
+                Assert.Equal("1x50", env.Global.Get<string>("got"));
+
+                object[] cam = env.DoString("local T = CS.CamDeviceController.E_CamDeviceType return T.eFrontFacing, T.__CastFrom(0), T.__CastFrom('eTypeCount'), pcall(T.__CastFrom, 'side')");
+                Assert.Equal(new object[] { CamDeviceController.E_CamDeviceType.eFrontFacing, CamDeviceController.E_CamDeviceType.eRear, CamDeviceController.E_CamDeviceType.eTypeCount, false, "invalid string for CamDeviceController.E_CamDeviceType!" }, cam);
             }
         }
 
@@ -57,7 +95,6 @@ namespace Game.Tests
         {
             using (var env = new LuaEnv())
             {
-                env.translator.AddInterfaceBridgeCreator(typeof(IEnumerator), SystemCollectionsIEnumeratorBridge.__Create);
                 env.DoString("steps = 0 it = { MoveNext = function(self) steps = steps + 1 self.Current = steps return steps <= 3 end }");
                 var routine = env.Global.Get<IEnumerator>("it");
                 new GameObject("runner").AddComponent<Runner>().StartCoroutine(routine);
