@@ -104,17 +104,28 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void XLuaManagerRequiresCommonModulesAndLogsErrors()
+        public void CommonManagerRequiresModulesOnceAndQuitsTheGame()
         {
-            var manager = MonoSingleton<XLuaManager>.Instance;
-            manager.SafeDoString("require 'Assets/MainApp/GameCommonLuaScripts/GlobalCommonRequire'");
-            object[] loaded = manager.luaEnv.DoString("return package.loaded['Assets/MainApp/GameCommonLuaScripts/GlobalCommonRequire']");
-            Assert.IsType<LuaTable>(loaded[0]);
+            var common = MonoSingleton<GameCommonManager>.Instance;
+            var lua = MonoSingleton<XLuaManager>.Instance;
+            common.InitGlobalCommon();
+            common.InitConfigCodeCommon();
+            common.InitHelperCommon();
+            common.InitPageCommon();
+            lua.SafeDoString("first = package.loaded['Assets/MainApp/GameCommonLuaScripts/PageCommonRequire']");
+            common.InitPageCommon();
+            Assert.Equal(new object[] { true, 4L }, lua.luaEnv.DoString("local n = 0 for k in pairs(package.loaded) do if k:find('CommonRequire') then n = n + 1 end end " +
+                "return first == package.loaded['Assets/MainApp/GameCommonLuaScripts/PageCommonRequire'], n"));
 
-            manager.SafeDoString("this is not lua");
+            lua.SafeDoString("this is not lua");
             Assert.True(Logged(LogType.Error, "xLua exception"));
-            manager.QuitGame();
-            Assert.Null(manager.luaEnv.DoString("return package.loaded['Assets/MainApp/GameCommonLuaScripts/GlobalCommonRequire']")[0]);
+
+            var subGame = new GameObject("_LBLibrarySubGameUnity_");
+            common.QuitGame();
+            Host.Step();
+            Assert.True(subGame == null);
+            Assert.True(StepUntil(() => UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == "MainApp_MainScene"));
+            Assert.Null(lua.luaEnv.DoString("return first")[0]);
         }
 
         [Fact]
