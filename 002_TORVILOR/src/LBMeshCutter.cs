@@ -74,14 +74,13 @@ public class LBMeshCutter
 
             int ab = Between(pa, a, b, tab), ac = Between(pa, a, c, tac);
             pa.Triangles.AddRange(new[] { Keep(pa, a), ab, ac });
+            pa.Section.Add(pa.Vertices[ab]);
+            pa.Section.Add(pa.Vertices[ac]);
 
             ab = Between(pb, a, b, tab);
             ac = Between(pb, a, c, tac);
             int kb = Keep(pb, b), kc = Keep(pb, c);
             pb.Triangles.AddRange(new[] { ab, kb, kc, ab, kc, ac });
-
-            pa.Section.Add(pa.Vertices[ab]);
-            pa.Section.Add(pa.Vertices[ac]);
             pb.Section.Add(pb.Vertices[ab]);
             pb.Section.Add(pb.Vertices[ac]);
         }

@@ -110,11 +110,19 @@ namespace UnityEngine
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
                     if (f.IsInitOnly && f.FieldType.IsGenericType && f.Name == "m_Coroutines") continue;
-                    if (s_Skip.Contains(f.Name)) continue;
+                    if (s_Skip.Contains(f.Name) || !Serialized(f)) continue;
                     object v = f.GetValue(src);
                     f.SetValue(dst, CopyValue(v));
                 }
             }
+        }
+
+        /// <summary>The engine's own state is copied whole; a game script's only as the engine serializes
+        /// it (public or [SerializeField], not delegates); the rest keeps its initial value.</summary>
+        static bool Serialized(FieldInfo f)
+        {
+            if (f.DeclaringType.Assembly == typeof(Object).Assembly) return true;
+            return (f.IsPublic && !f.IsNotSerialized || f.IsDefined(typeof(SerializeField), false)) && !typeof(Delegate).IsAssignableFrom(f.FieldType);
         }
 
         /// <summary>Lists and arrays of plain data are copied, as serialization would.</summary>
