@@ -122,7 +122,7 @@ namespace UnityEngine
         static bool Serialized(FieldInfo f)
         {
             if (f.DeclaringType.Assembly == typeof(Object).Assembly) return true;
-            return (f.IsPublic && !f.IsNotSerialized || f.IsDefined(typeof(SerializeField), false)) && !typeof(Delegate).IsAssignableFrom(f.FieldType);
+            return (f.IsPublic && !f.IsDefined(typeof(NonSerializedAttribute), false) || f.IsDefined(typeof(SerializeField), false)) && !typeof(Delegate).IsAssignableFrom(f.FieldType);
         }
 
         /// <summary>Lists and arrays of plain data are copied, as serialization would.</summary>
