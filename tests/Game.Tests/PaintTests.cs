@@ -86,9 +86,9 @@ namespace Game.Tests
 
             // The screen's centre is the canvas's centre (100, 50); 32 pixels right on screen are
             // 31.25 on the canvas. (The first frame flushes to the canvas: the brush turned white.)
-            Input.SetMouse(new Vector3(512, 512, 0), true);
+            Host.SetMouse(new Vector3(512, 512, 0), true);
             Host.Step();
-            Input.SetMouse(new Vector3(544, 512, 0), true);
+            Host.SetMouse(new Vector3(544, 512, 0), true);
             Host.Step();
             Material mat = go.GetComponent<MeshRenderer>().sharedMaterial;
             RenderTexture draw = (RenderTexture)mat.GetTexture("_DrawTex");
