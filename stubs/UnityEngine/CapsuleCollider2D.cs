@@ -17,7 +17,7 @@ namespace UnityEngine
             int n = 0;
             foreach (Collider2D c in FindObjectsOfType<Collider2D>())
             {
-                if (c == this) continue;
+                if (c == this || !c.enabled) continue;
                 if (contactFilter.useLayerMask && ((1 << c.gameObject.layer) & contactFilter.layerMask) == 0) continue;
                 Bounds b = c.WorldBounds();
                 if (a.min.x > b.max.x || b.min.x > a.max.x || a.min.y > b.max.y || b.min.y > a.max.y) continue;

@@ -112,10 +112,8 @@ namespace UnityEngine
                 if (type.IsAssignableFrom(typeof(GameObject))) result.Add(go);
                 foreach (Component c in go.m_Components)
                 {
-                    if (!type.IsInstanceOfType(c)) continue;
-                    Behaviour b = c as Behaviour;
-                    if (b != null && !b.enabled) continue;
-                    result.Add(c);
+                    // Disabled components on active objects are found too, as in the engine.
+                    if (type.IsInstanceOfType(c)) result.Add(c);
                 }
             }
             return result.ToArray();
