@@ -110,13 +110,21 @@ namespace UnityEngine
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
                     if (f.IsInitOnly && f.FieldType.IsGenericType && f.Name == "m_Coroutines") continue;
-                    if (s_Skip.Contains(f.Name)) continue;
+                    if (s_Skip.Contains(f.Name) || !Serialized(f)) continue;
                     object v = f.GetValue(src);
                     // Dictionaries, delegates and run-time listeners are not serialized: the copy keeps its own.
                     if (v is IDictionary || v is Delegate || v is Events.UnityEvent) continue;
                     f.SetValue(dst, CopyValue(v));
                 }
             }
+        }
+
+        /// <summary>The engine's own state is copied whole; a game script's only as the engine serializes
+        /// it (public or [SerializeField], not delegates); the rest keeps its initial value.</summary>
+        static bool Serialized(FieldInfo f)
+        {
+            if (f.DeclaringType.Assembly == typeof(Object).Assembly) return true;
+            return (f.IsPublic && !f.IsDefined(typeof(NonSerializedAttribute), false) || f.IsDefined(typeof(SerializeField), false)) && !typeof(Delegate).IsAssignableFrom(f.FieldType);
         }
 
         /// <summary>Lists and arrays of plain data are copied, as serialization would.</summary>
