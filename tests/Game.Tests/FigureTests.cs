@@ -164,5 +164,33 @@ namespace Game.Tests
             Host.Step();
             Assert.True(m.CoinTouchArea.enabled && m.CoinTouchAreaCollider2D.enabled);
         }
+
+        [Fact]
+        public void PlainDecorationsLoadAndAMovableOneIsPlacedAndDeleted()
+        {
+            BuildScene(100f);
+            GameDataManager.Instance.IsDecorating = true;
+            Decoration ground = Prefab<Decoration>("Ground");
+            ground.SetData(GameDataManager.Instance.DecorationDataDic[GameDataManager.EDecorationType.Ground].Values.Single());
+            ground.SetSpritePath("Sprites/back");
+            Assert.Equal(GameDataManager.EDecorationType.Ground, ground.Type);
+            Assert.Equal("Sprites/back", ground.Sprite.sprite.name);
+
+            MovableDecoration prefab = Prefab<MovableDecoration>("Deco");
+            prefab.Collider2DPoints.PolygonCollider2D = prefab.Collider2D;
+            prefab.Collider2DPoints.PointsKeyValueList.Add("P001:MovableDecoration:001|-1,1#1,0");
+            MovableDecoration d = Object.Instantiate(prefab, Scene.FollowScrollViewObjects, false);
+            d.CreateData(1, "P001:MovableDecoration:001", "Sprites/mannequin|Sprites/back");
+            Assert.Equal(GameDataManager.EDecorationType.MovableDecoration, d.Type);
+            Assert.Equal(new Vector3(1f, 0f, 0f), d.MovableDecorationData.SpriteRight);
+            GameDataManager.Instance.AddMovableDecoration(d);
+            Assert.True(Until(() => d.IsLoadedSprites == MovableDecoration.ELoadSpriteStatus.Loaded, 1f));
+            Assert.False(Scene.DecorationTool.IsLock);
+            Scene.DecorationTool.DeleteBtn.onClick.Invoke();
+            Host.Step();
+            Assert.True(d == null);
+            Assert.Empty(GameDataManager.Instance.DecorationDataDic[GameDataManager.EDecorationType.MovableDecoration]);
+            Assert.Empty(GameDataManager.Instance.TemporaryAddMovableDecorationDataList);
+        }
     }
 }
