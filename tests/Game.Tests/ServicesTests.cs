@@ -109,8 +109,12 @@ namespace Game.Tests
         public void InitSdkKeepsItsObjectAcrossLoads()
         {
             var sdk = new GameObject("SDK").AddComponent<InitSDK>();
+            var other = new GameObject("Other");
             Host.Step();
-            Assert.True((bool)typeof(GameObject).GetField("m_DontDestroyOnLoad", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(sdk.gameObject));
+            UnityEngine.SceneManagement.SceneManager.LoadSceneAsync("Next", UnityEngine.SceneManagement.LoadSceneMode.Single);
+            for (int i = 0; i < 5; i++) Host.Step();
+            Assert.True(sdk != null);
+            Assert.True(other == null);
             Assert.DoesNotContain(Debug.Logs, l => l.Key == LogType.Exception);
         }
 
