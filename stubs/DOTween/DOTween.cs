@@ -52,12 +52,6 @@ namespace DG.Tweening
             }
             return n;
         }
-
-        /// <summary>A tween of a value read and written through the given delegates.</summary>
-        public static Tweener To(Core.DOGetter<float> getter, Core.DOSetter<float> setter, float endValue, float duration)
-        {
-            return Tweener.Make(() => getter(), v => setter(v), endValue, duration, Mathf.LerpUnclamped, (a, b) => a + b);
-        }
     }
 
     public abstract partial class Tween
@@ -149,9 +143,6 @@ namespace DG.Tweening
             DOTween.Remove(this);
         }
         public void Pause() { m_Playing = false; }
-        public void Play() { m_Playing = true; }
-        public bool IsActive() { return !m_Killed; }
-        public bool IsPlaying() { return !m_Killed && m_Playing; }
 
         /// <summary>Jumps to a time in seconds (within the first loop) and plays on if andPlay.</summary>
         public void Goto(float to, bool andPlay = false)
@@ -268,13 +259,10 @@ namespace DG.Tweening
 
     public static partial class TweenSettingsExtensions
     {
-        public static T SetEase<T>(this T t, Ease ease) where T : Tween { t.m_Ease = ease; return t; }
         public static T SetEase<T>(this T t, Ease ease, float overshoot) where T : Tween { t.m_Ease = ease; t.m_Overshoot = overshoot; return t; }
         public static T SetLoops<T>(this T t, int loops, LoopType loopType) where T : Tween { t.m_Loops = loops; t.m_LoopType = loopType; return t; }
-        public static T SetRelative<T>(this T t) where T : Tween { t.m_Relative = true; return t; }
         public static T SetRelative<T>(this T t, bool isRelative) where T : Tween { t.m_Relative = isRelative; return t; }
         public static T SetId<T>(this T t, object id) where T : Tween { t.id = id; return t; }
-        public static T OnComplete<T>(this T t, TweenCallback action) where T : Tween { t.onComplete = action; return t; }
     }
 
     public static partial class ShortcutExtensions

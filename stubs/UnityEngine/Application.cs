@@ -1,5 +1,5 @@
 // Stand-in for UnityEngine.Application: the values a host sets (data path, version, platform,
-// language) and Quit, which only records the request.
+// language).
 using System.IO;
 
 namespace UnityEngine
@@ -18,19 +18,9 @@ namespace UnityEngine
             set { s_PersistentDataPath = value; }
         }
         public static string dataPath { get; set; } = Directory.GetCurrentDirectory();
-        public static string streamingAssetsPath { get { return Path.Combine(dataPath, "StreamingAssets"); } }
-        public static string temporaryCachePath { get { return Path.GetTempPath(); } }
         public static string version { get; set; } = "1.0";
-        public static string identifier { get; set; } = "com.game.app";
-        public static string productName { get; set; } = "Game";
         public static RuntimePlatform platform { get; set; } = RuntimePlatform.LinuxPlayer;
         public static bool isEditor { get; set; }
-        public static bool isPlaying { get { return true; } }
-        public static bool isMobilePlatform { get { return platform == RuntimePlatform.Android || platform == RuntimePlatform.IPhonePlayer; } }
         public static SystemLanguage systemLanguage { get; set; } = SystemLanguage.English;
-        public static int targetFrameRate { get; set; } = -1;
-        public static bool runInBackground { get; set; }
-        public static bool QuitRequested { get; private set; }
-        public static void Quit() { QuitRequested = true; }
     }
 }

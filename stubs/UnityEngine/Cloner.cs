@@ -9,14 +9,6 @@ namespace UnityEngine
 {
     static class Cloner
     {
-        internal static Transform TransformOf(Object o)
-        {
-            GameObject go = o as GameObject;
-            if (go != null) return go.transform;
-            Component c = o as Component;
-            return c != null ? c.transform : null;
-        }
-
         internal static Object Clone(Object original, Transform parent, bool worldPositionStays)
         {
             if (original == null) throw new ArgumentException("The Object you want to instantiate is null.");

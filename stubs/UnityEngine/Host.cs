@@ -278,10 +278,6 @@ namespace UnityEngine
         {
             s_Invokes.RemoveAll(e => e.Target == (object)mb && (method == null || e.Method == method));
         }
-        internal static bool IsInvoking(MonoBehaviour mb, string method)
-        {
-            return s_Invokes.Any(e => e.Target == (object)mb && (method == null || e.Method == method));
-        }
         static void RunInvokes()
         {
             foreach (InvokeEntry e in s_Invokes.OrderBy(x => x.Time).ToArray())
@@ -304,7 +300,6 @@ namespace UnityEngine
         public static float timeScale { get; set; } = 1f;
         public static float fixedDeltaTime { get; set; } = 0.02f;
         public static float realtimeSinceStartup { get { return unscaledTime; } }
-        public static float timeSinceLevelLoad { get { return time; } }
         public static int frameCount { get; private set; }
 
         internal static void Reset()

@@ -27,7 +27,6 @@ namespace UnityEngine
 
         public virtual string name { get { return m_Name; } set { m_Name = value ?? ""; } }
         public HideFlags hideFlags { get; set; }
-        public int GetInstanceID() { return m_Id; }
         public override string ToString() { return name + " (" + GetType().FullName + ")"; }
         public override bool Equals(object o) { return ReferenceEquals(this, o) || (o == null && m_Destroyed); }
         public override int GetHashCode() { return m_Id; }
@@ -68,28 +67,6 @@ namespace UnityEngine
         public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object
         {
             return (T)Instantiate((Object)original, parent, worldPositionStays);
-        }
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
-        {
-            return (T)Instantiate((Object)original, position, rotation);
-        }
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object
-        {
-            return (T)Instantiate((Object)original, position, rotation, parent);
-        }
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
-        {
-            Object o = Instantiate(original);
-            Transform t = Cloner.TransformOf(o);
-            if (t) { t.position = position; t.rotation = rotation; }
-            return o;
-        }
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation, Transform parent)
-        {
-            Object o = Instantiate(original, parent, false);
-            Transform t = Cloner.TransformOf(o);
-            if (t) { t.position = position; t.rotation = rotation; }
-            return o;
         }
         public static Object Instantiate(Object original, Transform parent, bool worldPositionStays)
         {
@@ -161,7 +138,6 @@ namespace UnityEngine
         }
 
         public Transform transform { get { return m_Transform; } }
-        public GameObject gameObject { get { return this; } }
         public string tag { get; set; } = "Untagged";
         public int layer { get; set; }
         public bool activeSelf { get { return m_ActiveSelf; } }
@@ -202,7 +178,7 @@ namespace UnityEngine
             foreach (object attr in type.GetCustomAttributes(typeof(RequireComponent), true))
             {
                 RequireComponent rc = (RequireComponent)attr;
-                foreach (Type t in new[] { rc.m_Type0, rc.m_Type1, rc.m_Type2 })
+                foreach (Type t in new[] { rc.m_Type0, rc.m_Type1 })
                     if (t != null && GetComponent(t) == null) AddComponent(t);
             }
             Component c = (Component)Activator.CreateInstance(type, true);
@@ -219,21 +195,10 @@ namespace UnityEngine
             foreach (Component c in m_Components) if (!c.m_Destroyed && type.IsInstanceOfType(c)) return c;
             return null;
         }
-        public Component GetComponent(string type)
-        {
-            foreach (Component c in m_Components) if (!c.m_Destroyed && c.GetType().Name == type) return c;
-            return null;
-        }
         public T[] GetComponents<T>() { return GetComponents(typeof(T)).Cast<T>().ToArray(); }
         public Component[] GetComponents(Type type)
         {
             return m_Components.Where(c => !c.m_Destroyed && type.IsInstanceOfType(c)).ToArray();
-        }
-        public T GetComponentInChildren<T>() { return GetComponentInChildren<T>(false); }
-        public T GetComponentInChildren<T>(bool includeInactive)
-        {
-            T[] all = GetComponentsInChildren<T>(includeInactive);
-            return all.Length > 0 ? all[0] : default(T);
         }
         public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
         public T[] GetComponentsInChildren<T>(bool includeInactive)
@@ -273,12 +238,6 @@ namespace UnityEngine
             if (!received && options == SendMessageOptions.RequireReceiver)
                 Debug.LogError("SendMessage " + methodName + " has no receiver!");
         }
-        public void BroadcastMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-        {
-            SendMessage(methodName, value, SendMessageOptions.DontRequireReceiver);
-            foreach (Transform ch in transform.m_Children.ToArray())
-                ch.gameObject.BroadcastMessage(methodName, value, SendMessageOptions.DontRequireReceiver);
-        }
 
         /// <summary>Finds an active object by name, or by a "a/b/c" path from a root.</summary>
         public static GameObject Find(string name)
@@ -298,12 +257,6 @@ namespace UnityEngine
             foreach (GameObject go in Host.AllGameObjects())
                 if (go.name == name && go.activeInHierarchy) return go;
             return null;
-        }
-        public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
-        public static GameObject FindGameObjectWithTag(string tag) { return FindGameObjectsWithTag(tag).FirstOrDefault(); }
-        public static GameObject[] FindGameObjectsWithTag(string tag)
-        {
-            return Host.AllGameObjects().Where(g => g.tag == tag && g.activeInHierarchy).ToArray();
         }
 
         internal override void DestroyNow()
@@ -336,18 +289,9 @@ namespace UnityEngine
         public string tag { get { return m_GameObject.tag; } set { m_GameObject.tag = value; } }
         public bool CompareTag(string t) { return m_GameObject.CompareTag(t); }
         public T GetComponent<T>() { return m_GameObject.GetComponent<T>(); }
-        public Component GetComponent(Type type) { return m_GameObject.GetComponent(type); }
-        public Component GetComponent(string type) { return m_GameObject.GetComponent(type); }
         public T[] GetComponents<T>() { return m_GameObject.GetComponents<T>(); }
-        public T GetComponentInChildren<T>() { return m_GameObject.GetComponentInChildren<T>(); }
-        public T GetComponentInChildren<T>(bool includeInactive) { return m_GameObject.GetComponentInChildren<T>(includeInactive); }
-        public T[] GetComponentsInChildren<T>() { return m_GameObject.GetComponentsInChildren<T>(); }
-        public T[] GetComponentsInChildren<T>(bool includeInactive) { return m_GameObject.GetComponentsInChildren<T>(includeInactive); }
         public T GetComponentInParent<T>() { return m_GameObject.GetComponentInParent<T>(); }
         public void SendMessage(string methodName) { m_GameObject.SendMessage(methodName); }
-        public void SendMessage(string methodName, object value) { m_GameObject.SendMessage(methodName, value); }
-        public void SendMessage(string methodName, object value, SendMessageOptions options) { m_GameObject.SendMessage(methodName, value, options); }
-        public void BroadcastMessage(string methodName, object value = null) { m_GameObject.BroadcastMessage(methodName, value); }
 
         internal override void DestroyNow()
         {
@@ -383,7 +327,6 @@ namespace UnityEngine
     {
         internal readonly List<Coroutine> m_Coroutines = new List<Coroutine>();
         internal bool m_Awoken, m_Started;
-        public bool useGUILayout { get; set; } = true;
 
         public Coroutine StartCoroutine(IEnumerator routine)
         {
@@ -394,25 +337,9 @@ namespace UnityEngine
             }
             return Host.StartCoroutine(this, routine);
         }
-        public Coroutine StartCoroutine(string methodName)
-        {
-            MethodInfo m = GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-            return StartCoroutine((IEnumerator)m.Invoke(this, null));
-        }
-        public void StopCoroutine(Coroutine routine) { if (routine != null) routine.Stop(); }
-        public void StopCoroutine(IEnumerator routine)
-        {
-            foreach (Coroutine c in m_Coroutines.ToArray()) if (c.m_Root == routine) c.Stop();
-        }
         public void StopAllCoroutines() { foreach (Coroutine c in m_Coroutines.ToArray()) c.Stop(); }
 
         public void Invoke(string methodName, float time) { Host.AddInvoke(this, methodName, time, -1f); }
-        public void InvokeRepeating(string methodName, float time, float repeatRate) { Host.AddInvoke(this, methodName, time, repeatRate); }
-        public void CancelInvoke() { Host.CancelInvoke(this, null); }
         public void CancelInvoke(string methodName) { Host.CancelInvoke(this, methodName); }
-        public bool IsInvoking(string methodName) { return Host.IsInvoking(this, methodName); }
-        public bool IsInvoking() { return Host.IsInvoking(this, null); }
-
-        public static void print(object message) { Debug.Log(message); }
     }
 }

@@ -11,16 +11,12 @@ namespace UnityEngine
     public enum DepthTextureMode { None = 0, Depth = 1, DepthNormals = 2, MotionVectors = 4 }
     public enum CameraClearFlags { Skybox = 1, Color = 2, SolidColor = 2, Depth = 3, Nothing = 4 }
     public enum RenderingPath { UsePlayerSettings = -1, VertexLit = 0, Forward = 1, DeferredLighting = 2, DeferredShading = 3 }
-    public enum FilterMode { Point, Bilinear, Trilinear }
-    public enum TextureWrapMode { Repeat, Clamp, Mirror, MirrorOnce }
-    public enum TextureFormat { Alpha8 = 1, RGB24 = 3, RGBA32 = 4, ARGB32 = 5 }
     public enum RenderTextureFormat { ARGB32 = 0, Depth = 1, ARGBHalf = 2, Default = 7 }
 
     public partial class Screen
     {
         public static int width { get; set; } = 1920;
         public static int height { get; set; } = 1080;
-        public static float dpi { get; set; } = 96f;
     }
 
     public partial class Camera : Behaviour
@@ -39,24 +35,18 @@ namespace UnityEngine
                 return null;
             }
         }
-        public static Camera[] allCameras { get { return s_All.Where(c => c && c.isActiveAndEnabled).ToArray(); } }
-        public static int allCamerasCount { get { return allCameras.Length; } }
 
         public DepthTextureMode depthTextureMode { get; set; }
         public CameraClearFlags clearFlags { get; set; } = CameraClearFlags.Skybox;
         public RenderingPath renderingPath { get; set; } = RenderingPath.UsePlayerSettings;
-        public Color backgroundColor { get; set; } = new Color(0.19f, 0.3f, 0.47f, 0f);
         public int cullingMask { get; set; } = -1;
         public float fieldOfView { get; set; } = 60f;
         public float nearClipPlane { get; set; } = 0.3f;
         public float farClipPlane { get; set; } = 1000f;
         public bool orthographic { get; set; }
         public float orthographicSize { get; set; } = 5f;
-        public float depth { get; set; }
         public Rect rect { get; set; } = new Rect(0, 0, 1, 1);
         public RenderTexture targetTexture { get; set; }
-        public bool allowHDR { get; set; }
-        public bool allowMSAA { get; set; }
         public int pixelWidth { get { return targetTexture ? targetTexture.width : Mathf.RoundToInt(Screen.width * rect.width); } }
         public int pixelHeight { get { return targetTexture ? targetTexture.height : Mathf.RoundToInt(Screen.height * rect.height); } }
         public float aspect { get { return (float)pixelWidth / pixelHeight; } }
@@ -99,14 +89,7 @@ namespace UnityEngine
             }
         }
         public int vertexCount { get { return m_Vertices.Length; } }
-        public int subMeshCount { get { return 1; } set { } }
         public Bounds bounds { get; set; }
-        public void SetVertices(List<Vector3> v) { vertices = v.ToArray(); }
-        public void SetTriangles(int[] t, int submesh) { triangles = t; }
-        public void SetTriangles(List<int> t, int submesh) { triangles = t.ToArray(); }
-        public void SetUVs(int channel, List<Vector2> uvs) { if (channel == 0) uv = uvs.ToArray(); }
-        public void SetNormals(List<Vector3> n) { normals = n.ToArray(); }
-        public int[] GetTriangles(int submesh) { return triangles; }
 
         public void Clear() { Clear(true); }
         public void Clear(bool keepVertexLayout)
@@ -135,9 +118,6 @@ namespace UnityEngine
             for (int i = 0; i < n.Length; i++) n[i] = n[i].normalized;
             m_Normals = n;
         }
-        public void RecalculateTangents() { }
-        public void MarkDynamic() { }
-        public void UploadMeshData(bool markNoLongerReadable) { }
         internal override Object CloneAsset()
         {
             Mesh m = (Mesh)base.CloneAsset();
@@ -167,38 +147,24 @@ namespace UnityEngine
     {
         Material[] m_Materials = new Material[0];
         bool m_OwnMaterials;
-        public bool enabled { get; set; } = true;
         public string sortingLayerName { get; set; } = "Default";
         public int sortingOrder { get; set; }
-        public int sortingLayerID { get; set; }
-        public bool isVisible { get { return enabled && gameObject.activeInHierarchy; } }
         public Material sharedMaterial
         {
             get { return m_Materials.Length > 0 ? m_Materials[0] : null; }
             set { if (m_Materials.Length == 0) m_Materials = new Material[1]; m_Materials[0] = value; }
         }
-        public Material[] sharedMaterials { get { return (Material[])m_Materials.Clone(); } set { m_Materials = (Material[])value.Clone(); } }
         /// <summary>Like the engine, the first read gives the renderer its own copies.</summary>
         public Material material
         {
             get { OwnMaterials(); return sharedMaterial; }
             set { sharedMaterial = value; m_OwnMaterials = true; }
         }
-        public Material[] materials { get { OwnMaterials(); return sharedMaterials; } set { sharedMaterials = value; m_OwnMaterials = true; } }
         void OwnMaterials()
         {
             if (m_OwnMaterials) return;
             m_OwnMaterials = true;
             for (int i = 0; i < m_Materials.Length; i++) if (m_Materials[i] != null) m_Materials[i] = new Material(m_Materials[i]);
-        }
-        public Bounds bounds
-        {
-            get
-            {
-                MeshFilter mf = GetComponent<MeshFilter>();
-                if (mf == null || mf.sharedMesh == null) return new Bounds(transform.position, Vector3.zero);
-                return transform.TransformBounds(mf.sharedMesh.bounds);
-            }
         }
     }
 
@@ -207,8 +173,6 @@ namespace UnityEngine
     public partial class Shader : Object
     {
         public static Shader Find(string name) { return new Shader { name = name }; }
-        public static int PropertyToID(string name) { return name.GetHashCode(); }
-        public bool isSupported { get { return true; } }
     }
 
     public partial class Material : Object
@@ -222,28 +186,18 @@ namespace UnityEngine
             foreach (var p in source.m_Props) m_Props[p.Key] = p.Value;
         }
         public Shader shader { get; set; }
-        public int renderQueue { get; set; } = 2000;
         public Color color { get { return GetColor("_Color"); } set { SetColor("_Color", value); } }
         public Texture mainTexture { get { return GetTexture("_MainTex"); } set { SetTexture("_MainTex", value); } }
-        public Vector2 mainTextureOffset { get; set; }
-        public Vector2 mainTextureScale { get; set; } = Vector2.one;
 
         T Get<T>(string n) { object v; return m_Props.TryGetValue(n, out v) && v is T ? (T)v : default(T); }
-        public bool HasProperty(string n) { return m_Props.ContainsKey(n); }
         public void SetVector(string n, Vector4 v) { m_Props[n] = v; }
         public Vector4 GetVector(string n) { return Get<Vector4>(n); }
         public void SetColor(string n, Color v) { m_Props[n] = v; }
         public Color GetColor(string n) { return Get<Color>(n); }
         public void SetFloat(string n, float v) { m_Props[n] = v; }
         public float GetFloat(string n) { return Get<float>(n); }
-        public void SetInt(string n, int v) { m_Props[n] = (float)v; }
-        public int GetInt(string n) { return (int)Get<float>(n); }
         public void SetTexture(string n, Texture v) { m_Props[n] = v; }
         public Texture GetTexture(string n) { return Get<Texture>(n); }
-        public void SetMatrix(string n, Matrix4x4 v) { m_Props[n] = v; }
-        public void EnableKeyword(string k) { m_Props["keyword:" + k] = true; }
-        public void DisableKeyword(string k) { m_Props.Remove("keyword:" + k); }
-        public bool IsKeywordEnabled(string k) { return m_Props.ContainsKey("keyword:" + k); }
         internal override Object CloneAsset() { return new Material(this) { name = name + "(Clone)" }; }
     }
 
@@ -251,15 +205,11 @@ namespace UnityEngine
     {
         public virtual int width { get; set; }
         public virtual int height { get; set; }
-        public FilterMode filterMode { get; set; } = FilterMode.Bilinear;
-        public TextureWrapMode wrapMode { get; set; }
     }
 
     public partial class Texture2D : Texture
     {
         public Texture2D(int width, int height) { this.width = width; this.height = height; }
-        public Texture2D(int width, int height, TextureFormat format, bool mipChain) : this(width, height) { }
-        public void Apply() { }
     }
 
     public partial class RenderTexture : Texture
@@ -280,13 +230,9 @@ namespace UnityEngine
         public static readonly List<string> Drawn = new List<string>();
         static Gizmos() { Host.OnReset += () => Drawn.Clear(); }
         public static Color color { get; set; } = Color.white;
-        public static Matrix4x4 matrix { get; set; } = Matrix4x4.identity;
         static void Keep(string what) { Drawn.Add(what + " " + color); }
         public static void DrawSphere(Vector3 center, float radius) { Keep("Sphere " + center + " " + radius); }
         public static void DrawWireSphere(Vector3 center, float radius) { Keep("WireSphere " + center + " " + radius); }
         public static void DrawLine(Vector3 from, Vector3 to) { Keep("Line " + from + " " + to); }
-        public static void DrawCube(Vector3 center, Vector3 size) { Keep("Cube " + center + " " + size); }
-        public static void DrawWireCube(Vector3 center, Vector3 size) { Keep("WireCube " + center + " " + size); }
-        public static void DrawRay(Vector3 from, Vector3 direction) { Keep("Ray " + from + " " + direction); }
     }
 }

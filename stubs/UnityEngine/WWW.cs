@@ -14,8 +14,6 @@ namespace UnityEngine
         readonly Task m_Task;
         byte[] m_Bytes = new byte[0];
 
-        public WWW(string url) : this(url, null, null) { }
-        public WWW(string url, byte[] postData) : this(url, postData, null) { }
         public WWW(string url, byte[] postData, Dictionary<string, string> headers)
         {
             this.url = url;
@@ -57,9 +55,7 @@ namespace UnityEngine
         public string url { get; private set; }
         public bool isDone { get { return m_Task.IsCompleted; } }
         public override bool keepWaiting { get { return !isDone; } }
-        public float progress { get { return isDone ? 1f : 0f; } }
         public string error { get; private set; }
-        public byte[] bytes { get { return m_Bytes; } }
         public string text { get { return Encoding.UTF8.GetString(m_Bytes); } }
         public Dictionary<string, string> responseHeaders { get; private set; }
         public void Dispose() { }
@@ -67,8 +63,6 @@ namespace UnityEngine
 
     public static partial class Resources
     {
-        /// <summary>Returns what the host registered under the path (Host.RegisterAsset).</summary>
-        public static Object Load(string path) { return Host.GetAsset(path); }
         public static Object Load(string path, Type type)
         {
             Object o = Host.GetAsset(path);

@@ -10,9 +10,9 @@ namespace XLua
 {
     public static partial class Utils
     {
-        // Stack slots while registering: object meta, methods, getters, setters; class, getters, setters.
+        // Stack slots while registering: object meta, methods, getters, setters; class.
         public const int OBJ_META_IDX = -4, METHOD_IDX = -3, GETTER_IDX = -2, SETTER_IDX = -1;
-        public const int CLS_IDX = -3, CLS_GETTER_IDX = -2, CLS_SETTER_IDX = -1;
+        public const int CLS_IDX = -3;
 
         static readonly List<KeraLua.LuaFunction> s_Kept = new List<KeraLua.LuaFunction>();
         static lua_CSFunction s_Creator;

@@ -5,7 +5,6 @@ namespace UnityEngine.EventSystems
     {
         public PointerEventData(EventSystem eventSystem) { }
 
-        public Vector2 position { get; set; }
         public Vector2 delta { get; set; }
         /// <summary>The hit where the press began and the hit under the pointer now.</summary>
         public RaycastResult pointerPressRaycast { get; set; }

@@ -1,8 +1,7 @@
-// Stand-in for UnityEngine.UI.Text: keeps its text.
+// Stand-in for UnityEngine.UI.Text: a UI text component; the game only holds references to it.
 namespace UnityEngine.UI
 {
     public partial class Text : Graphic
     {
-        public virtual string text { get; set; } = "";
     }
 }
