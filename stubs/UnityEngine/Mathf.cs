@@ -279,10 +279,6 @@ namespace UnityEngine
             if (angle == 0f) return to;
             return SlerpUnclamped(from, to, Mathf.Min(1f, maxDegreesDelta / angle));
         }
-        public override string ToString()
-        {
-            return string.Format(CultureInfo.InvariantCulture, "({0:F5}, {1:F5}, {2:F5}, {3:F5})", x, y, z, w);
-        }
     }
 
     public partial struct Color
@@ -313,10 +309,6 @@ namespace UnityEngine
         public float yMin { get { return Mathf.Min(y, y + height); } }
         public float xMax { get { return Mathf.Max(x, x + width); } }
         public float yMax { get { return Mathf.Max(y, y + height); } }
-        public override string ToString()
-        {
-            return string.Format(CultureInfo.InvariantCulture, "(x:{0:F2}, y:{1:F2}, width:{2:F2}, height:{3:F2})", x, y, width, height);
-        }
     }
 
     public partial struct Bounds
@@ -356,7 +348,6 @@ namespace UnityEngine
             distance = tmin;
             return true;
         }
-        public override string ToString() { return "Center: " + center + ", Extents: " + extents; }
     }
 
     public partial struct Ray
@@ -366,7 +357,6 @@ namespace UnityEngine
         public Vector3 origin { get { return m_Origin; } set { m_Origin = value; } }
         public Vector3 direction { get { return m_Direction; } set { m_Direction = value.normalized; } }
         public Vector3 GetPoint(float distance) { return m_Origin + m_Direction * distance; }
-        public override string ToString() { return "Origin: " + m_Origin + ", Dir: " + m_Direction; }
     }
 
     public partial struct Plane
