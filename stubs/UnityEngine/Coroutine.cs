@@ -12,7 +12,6 @@ namespace UnityEngine
         internal enum Phase { FixedUpdate, Update, EndOfFrame }
 
         internal readonly MonoBehaviour m_Owner;
-        internal readonly IEnumerator m_Root;
         readonly Stack<IEnumerator> m_Stack = new Stack<IEnumerator>();
         object m_Wait;
         float m_WaitEnd;
@@ -22,7 +21,6 @@ namespace UnityEngine
         internal Coroutine(MonoBehaviour owner, IEnumerator routine)
         {
             m_Owner = owner;
-            m_Root = routine;
             m_Stack.Push(routine);
         }
 

@@ -12,7 +12,6 @@ namespace UnityEngine.Networking
         public DownloadHandler downloadHandler { get; } = new DownloadHandler();
         /// <summary>True when no answer came (no connection, no such host).</summary>
         public bool isNetworkError { get; private set; }
-        public string error { get; private set; }
 
         public static UnityWebRequest Get(string uri) { return new UnityWebRequest { url = uri }; }
 
@@ -29,13 +28,11 @@ namespace UnityEngine.Networking
                 using (HttpResponseMessage res = await client.GetAsync(url).ConfigureAwait(false))
                 {
                     downloadHandler.text = await res.Content.ReadAsStringAsync().ConfigureAwait(false);
-                    if (!res.IsSuccessStatusCode) error = (int)res.StatusCode + " " + res.ReasonPhrase;
                 }
             }
             catch (Exception e)
             {
                 isNetworkError = true;
-                error = e.Message;
             }
         }
 
