@@ -278,10 +278,6 @@ namespace UnityEngine
         {
             s_Invokes.RemoveAll(e => e.Target == (object)mb && (method == null || e.Method == method));
         }
-        internal static bool IsInvoking(MonoBehaviour mb, string method)
-        {
-            return s_Invokes.Any(e => e.Target == (object)mb && (method == null || e.Method == method));
-        }
         static void RunInvokes()
         {
             foreach (InvokeEntry e in s_Invokes.OrderBy(x => x.Time).ToArray())
@@ -300,23 +296,20 @@ namespace UnityEngine
         public static float time { get; private set; }
         public static float deltaTime { get; private set; }
         public static float unscaledTime { get; private set; }
-        public static float unscaledDeltaTime { get; private set; }
         public static float timeScale { get; set; } = 1f;
         public static float fixedDeltaTime { get; set; } = 0.02f;
         public static float realtimeSinceStartup { get { return unscaledTime; } }
-        public static float timeSinceLevelLoad { get { return time; } }
         public static int frameCount { get; private set; }
 
         internal static void Reset()
         {
-            time = deltaTime = unscaledTime = unscaledDeltaTime = 0f;
+            time = deltaTime = unscaledTime = 0f;
             timeScale = 1f;
             frameCount = 0;
         }
         internal static void Advance(float dt)
         {
             frameCount++;
-            unscaledDeltaTime = dt;
             unscaledTime += dt;
             deltaTime = dt * timeScale;
             time += deltaTime;
