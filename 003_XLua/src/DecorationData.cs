@@ -1,6 +1,5 @@
 using UnityEngine;
 using static GameDataManager;
-using UnityEngine.Serialization;
 using System;
 
 /// <summary>

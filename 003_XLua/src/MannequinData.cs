@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using static GameDataManager;
-using UnityEngine.Serialization;
 
 /// <summary>
 /// Mannequin state, extending the movable text format with suit and coin counts, guest reach

@@ -53,7 +53,15 @@ namespace UnityEngine
 
         /// <summary>How many times Render was called; nothing is drawn.</summary>
         public int RenderCount { get; private set; }
-        public void Render() { RenderCount++; }
+        /// <summary>The culling mask and target the last Render used.</summary>
+        public int LastRenderCullingMask { get; private set; }
+        public RenderTexture LastRenderTarget { get; private set; }
+        public void Render()
+        {
+            RenderCount++;
+            LastRenderCullingMask = cullingMask;
+            LastRenderTarget = targetTexture;
+        }
 
         internal override void DestroyComponent(bool active)
         {

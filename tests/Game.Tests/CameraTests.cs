@@ -27,6 +27,8 @@ namespace Game.Tests
             snapshot.cullingMask = 1 << 5;
             snapshot.Snap();
             Assert.Equal(1, camera.RenderCount);
+            Assert.Equal(1 << 5, camera.LastRenderCullingMask);
+            Assert.Same(snapshot.renderTexture, camera.LastRenderTarget);
             Assert.Equal(-1, camera.cullingMask);
             Assert.Same(screenTarget, camera.targetTexture);
 
