@@ -83,6 +83,7 @@ public class CamDeviceController : MonoBehaviour
             {
                 Debug.Log("from nullptr test: <color=red>没有找到可用的相机设备</color>");
                 StartCoroutine(CallWebCamera());
+                yield break;
             }
             else if (cameraDevices.Length == 1)
             {

@@ -120,11 +120,15 @@ namespace Game.Tests
             Host.Step();
             Host.Step();
             Assert.True(Debug.Logs.FindAll(l => l.Value.Contains("没有找到可用的相机设备")).Count >= 2);
+            Assert.Null(ctrl.webcamTexture);
+            Assert.Null(ctrl.GetComponent<RawImage>().texture);
 
             // The only camera is used whatever its facing.
             WebCamTexture.AddDevice("selfie", true);
             Host.Step();
             Assert.Equal("selfie", ctrl.webcamTexture.deviceName);
+            Assert.True(ctrl.webcamTexture.isPlaying);
+            Assert.Same(ctrl.webcamTexture, ctrl.GetComponent<RawImage>().texture);
         }
     }
 }

@@ -70,8 +70,17 @@ namespace Game.Tests
             GameObject cam = new GameObject("Main Camera", typeof(Camera));
             cam.tag = "MainCamera";
             GameObject go = new GameObject("pond");
+            go.SetActive(false);
             go.AddComponent<MeshRenderer>().sharedMaterial = new Material(Shader.Find("Water"));
             Water water = go.AddComponent<Water>();
+            water.WaveAmplitude = 0.3f; water.WaveFrequency = 2; water.WaveSteepness = 4; water.WaveSpeed = 1.5f; water.WaveDirection = 90;
+            go.SetActive(true);
+            Material m = go.GetComponent<MeshRenderer>().sharedMaterial;
+            Assert.Equal(0.1f, m.GetVector("_GDirectionAB").x, 4);
+            Assert.Equal(new Vector4(0.3f, 0, 0, 0), m.GetVector("_GAmplitude"));
+            Assert.Equal(2f, m.GetVector("_GFrequency").x);
+            Assert.Equal(4f, m.GetVector("_GSteepness").x);
+            Assert.Equal(1.5f, m.GetVector("_GSpeed").x);
 
             Mesh mesh = go.GetComponent<MeshFilter>().sharedMesh;
             Assert.Equal(121, mesh.vertexCount);
@@ -79,12 +88,6 @@ namespace Game.Tests
             Assert.Equal(new Vector3(-5, 0, -5), mesh.vertices[0]);
             Assert.Equal(4, go.layer);
             Assert.Equal(DepthTextureMode.Depth, Camera.main.depthTextureMode);
-
-            water.WaveDirection = 90;
-            water.ResetWave();
-            Material m = go.GetComponent<MeshRenderer>().sharedMaterial;
-            Assert.Equal(0.1f, m.GetVector("_GDirectionAB").x, 4);
-            Assert.Equal(2f, m.GetVector("_GAmplitude").x);
 
             water.RenderTexturePrecision = 0.5f;
             Host.CallMessage(water, "OnWillRenderObject");

@@ -38,10 +38,10 @@ namespace TORVILOR
         void Awake()
         {
             ResetMesh();
+            mMaterial = GetComponent<MeshRenderer>().sharedMaterial;
             ResetWave();
             gameObject.layer = LayerMask.NameToLayer("Water");
             Camera.main.depthTextureMode |= DepthTextureMode.Depth;
-            mMaterial = GetComponent<MeshRenderer>().sharedMaterial;
         }
 
 
