@@ -68,6 +68,14 @@ namespace DG.Tweening
         internal Sequence m_Owner;
 
         internal virtual void Startup() { m_Started = true; }
+
+        /// <summary>Runs a callback; one that throws is logged and the tweens and the frame go on, as in DOTween's safe mode.</summary>
+        internal static void Call(TweenCallback callback)
+        {
+            if (callback == null) return;
+            try { callback(); }
+            catch (Exception e) { Debug.LogException(e); }
+        }
         /// <summary>Shows the tween at normalized time t of its current loop (before easing).</summary>
         internal abstract void Render(float t, bool forward);
 
@@ -79,7 +87,7 @@ namespace DG.Tweening
             {
                 Render(1f, true);
                 m_CompletedLoops = m_Loops < 0 ? 0 : m_Loops;
-                onComplete?.Invoke();
+                Call(onComplete);
                 return false;
             }
             m_Position += dt;
@@ -90,7 +98,7 @@ namespace DG.Tweening
                     m_Position = m_Duration;
                     RenderLoop();
                     m_CompletedLoops++;
-                    onComplete?.Invoke();
+                    Call(onComplete);
                     return false;
                 }
                 m_Position -= m_Duration;
@@ -137,7 +145,7 @@ namespace DG.Tweening
             {
                 if (!m_Started) Startup();
                 Render(m_LoopType == LoopType.Yoyo && m_Loops > 0 && m_Loops % 2 == 0 ? 0f : 1f, true);
-                onComplete?.Invoke();
+                Call(onComplete);
             }
             m_Killed = true;
             DOTween.Remove(this);
@@ -226,7 +234,7 @@ namespace DG.Tweening
                 if (item.Callback != null)
                 {
                     item.Done = true;
-                    item.Callback();
+                    Call(item.Callback);
                     continue;
                 }
                 Tween tw = item.Tween;

@@ -13,14 +13,12 @@ namespace UnityEngine
         /// <summary>Fills results as far as it holds and returns how many colliders overlap.</summary>
         public int OverlapCollider(ContactFilter2D contactFilter, Collider2D[] results)
         {
-            Bounds a = WorldBounds();
             int n = 0;
             foreach (Collider2D c in FindObjectsOfType<Collider2D>())
             {
                 if (c == this || !c.enabled) continue;
                 if (contactFilter.useLayerMask && ((1 << c.gameObject.layer) & contactFilter.layerMask) == 0) continue;
-                Bounds b = c.WorldBounds();
-                if (a.min.x > b.max.x || b.min.x > a.max.x || a.min.y > b.max.y || b.min.y > a.max.y) continue;
+                if (!Overlaps(c)) continue;
                 if (n < results.Length) results[n] = c;
                 n++;
             }

@@ -38,6 +38,7 @@ namespace UnityEngine
             s_Invokes.Clear();
             s_DestroyQueue.Clear();
             s_Assets.Clear();
+            s_Triggers2D.Clear();
             Time.Reset();
             OnReset?.Invoke();
         }
@@ -57,6 +58,7 @@ namespace UnityEngine
             Time.Advance(deltaTime);
             RunStarts();
             foreach (MonoBehaviour mb in Live()) CallMessage(mb, "FixedUpdate");
+            StepTriggers2D();
             ResumeCoroutines(Coroutine.Phase.FixedUpdate);
             RunStarts();
             foreach (MonoBehaviour mb in Live()) CallMessage(mb, "Update");

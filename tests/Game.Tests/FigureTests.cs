@@ -29,8 +29,11 @@ namespace Game.Tests
             BuildScene(100f);
             GameObject other = new GameObject("Other", typeof(BoxCollider2D));
             other.layer = 3;
+            other.tag = "MovableDecoration";
+            other.GetComponent<BoxCollider2D>().isTrigger = true;
             Mannequin m = Object.Instantiate(Figure, Scene.FollowScrollViewObjects, false);
             m.IndicationCapsuleCollider2D.gameObject.layer = 8;
+            m.IndicationCapsuleCollider2D.gameObject.AddComponent<InteractionCollider2D>().MovableDecoration = m;
             m.transform.localPosition = new Vector3(0f, 1f, 0f);
             m.CreateData(2, "P001:Mannequin:001", "Sprites/mannequin");
             Assert.Equal("Sprites/mannequin", m.Sprite.sprite.name);
@@ -44,7 +47,7 @@ namespace Game.Tests
             Assert.True(Scene.DecorationTool.IsLock);
             Host.Step();
             Assert.True(Scene.DecorationTool.IsLock);
-            m.IsCollidOther = false;
+            other.transform.position = new Vector3(5f, 1f, 0f);
             Host.Step();
             Assert.True(m.IsLegal);
             Assert.False(Scene.DecorationTool.IsLock);
@@ -121,12 +124,16 @@ namespace Game.Tests
             Assert.Equal(3, m.CoinList.Count);
             GameDataManager.Instance.IsDecorating = false;
             Host.Step();
+            // Two taps in one frame: two sequences take a coin each at once, and the second's
+            // callbacks that find no coin left are logged while the frames go on.
+            m.CoinTouchArea.OnPointerClick(Pointer(Vector3.zero, Vector3.zero));
             m.CoinTouchArea.OnPointerClick(Pointer(Vector3.zero, Vector3.zero));
             Host.Step();
             Assert.Equal(0, GameDataManager.Instance.Coin);
-            Assert.True(Until(() => GameDataManager.Instance.Coin == 1));
+            Assert.True(Until(() => GameDataManager.Instance.Coin == 2));
             Assert.True(Until(() => GameDataManager.Instance.Coin == 3, 1f));
             Assert.Empty(m.CoinList);
+            Assert.True(Logged(LogType.Exception, "ArgumentOutOfRangeException"));
             Assert.Equal("3", Scene.CoinTab.CoinValueTxt.text);
             Assert.Contains("|10|0|", PlayerPrefs.GetString("DressShop-DecorationData-Mannequin").Split('#')[0]);
         }

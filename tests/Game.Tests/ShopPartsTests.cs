@@ -72,12 +72,23 @@ namespace Game.Tests
             InteractionCollider2D ic = go.AddComponent<InteractionCollider2D>();
             ic.MovableDecoration = m;
             BoxCollider2D plain = new GameObject("Plain").AddComponent<BoxCollider2D>(), tagged = new GameObject("Tagged").AddComponent<BoxCollider2D>();
-            tagged.tag = "MovableDecoration";
-            Host.CallMessage(ic, "OnTriggerEnter2D", plain);
+            BoxCollider2D second = new GameObject("Second").AddComponent<BoxCollider2D>();
+            foreach (BoxCollider2D b in new[] { plain, tagged, second }) { b.isTrigger = true; b.transform.position = new Vector3(2f, 3f, 0f); }
+            tagged.tag = second.tag = "MovableDecoration";
+            tagged.transform.position = new Vector3(20f, 0f, 0f);
+            second.gameObject.SetActive(false);
+            Host.Step();
             Assert.False(m.IsCollidOther);
-            Host.CallMessage(ic, "OnTriggerStay2D", tagged);
+            tagged.transform.position = new Vector3(2.5f, 3f, 0f);
+            second.gameObject.SetActive(true);
+            Host.Step();
             Assert.True(m.IsCollidOther);
-            Host.CallMessage(ic, "OnTriggerExit2D", tagged);
+            // One leaving clears the flag; the other's stay sets it again.
+            second.enabled = false;
+            Host.Step();
+            Assert.True(m.IsCollidOther);
+            tagged.transform.position = new Vector3(20f, 0f, 0f);
+            Host.Step();
             Assert.False(m.IsCollidOther);
 
             DragScrollRect drag = m.DragScrollRect;
