@@ -30,8 +30,14 @@ namespace XLua
                 s.SetTop(top);
                 throw new LuaException(message);
             }
-            luaEnv.translator.Get(L, -1, out value);
-            s.SetTop(top);
+            try
+            {
+                luaEnv.translator.Get(L, -1, out value);
+            }
+            finally
+            {
+                s.SetTop(top);
+            }
         }
 
         public int Length

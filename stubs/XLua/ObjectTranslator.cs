@@ -1,8 +1,10 @@
 // Stand-in for xLua's XLua.ObjectTranslator: moves values between C# and Lua. C# objects go to Lua
 // as userdata (one per object) whose metatable comes from the type's wrap, loaded on first use;
-// tables and functions come back as LuaTable, LuaFunction, delegates, arrays or interface bridges.
+// tables and functions come back as LuaTable, LuaFunction, delegates, arrays, structs or interface
+// bridges.
 using System;
 using System.Collections.Generic;
+using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using KeraLua;
@@ -120,6 +122,7 @@ namespace XLua
                 case LuaType.Table:
                     Func<int, LuaEnv, LuaBase> creator;
                     if (m_Bridges.TryGetValue(u, out creator)) return creator(Ref(s, index), luaEnv);
+                    if (u.IsValueType && !u.IsPrimitive && !u.IsEnum) return GetStruct(L, index, u);
                     if (!u.IsArray) return new LuaTable(Ref(s, index), luaEnv);
                     Array array = Array.CreateInstance(u.GetElementType(), (int)s.RawLen(index));
                     for (int i = 0; i < array.Length; i++)
@@ -137,6 +140,19 @@ namespace XLua
                 default:
                     return null;
             }
+        }
+
+        /// <summary>A struct whose fields are read from the table's fields of the same names.</summary>
+        object GetStruct(IntPtr L, int index, Type type)
+        {
+            var s = LuaDLL.Lua.S(L);
+            object o = Activator.CreateInstance(type);
+            foreach (FieldInfo f in type.GetFields(BindingFlags.Public | BindingFlags.Instance))
+            {
+                if (s.GetField(index, f.Name) != LuaType.Nil) f.SetValue(o, GetObject(L, -1, f.FieldType));
+                s.Pop(1);
+            }
+            return o;
         }
 
         public void Get<T>(IntPtr L, int index, out T v)
@@ -174,7 +190,9 @@ namespace XLua
             if (s.Type(index) != LuaType.Function) return null;
             int reference = Ref(s, index);
             DelegateBridge bridge = LuaEnv.CreateDelegateBridgeDelegate != null ? LuaEnv.CreateDelegateBridgeDelegate(reference, luaEnv) : new DelegateBridge(reference, luaEnv);
-            return bridge.GetDelegateByType(type);
+            Delegate d = bridge.GetDelegateByType(type);
+            if (d == null) throw new InvalidCastException("This type must add to CSharpCallLua: " + type);
+            return d;
         }
 
         /// <summary>Objects by identity, values (enums, structs) by value.</summary>

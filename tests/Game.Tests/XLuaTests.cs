@@ -45,7 +45,7 @@ namespace Game.Tests
                 Assert.Equal(2.5f, env.Global.Get<DG.Tweening.Core.DOGetter<float>>("get")());
                 env.Global.Get<Action<int, int>>("add")(3, 4);
                 Assert.Equal("3,4", env.DoString("return table.concat(calls, ',')")[0]);
-                Assert.Null(env.Global.Get<Func<int, int>>("yes"));
+                Assert.StartsWith("This type must add to CSharpCallLua: ", Assert.Throws<InvalidCastException>(() => env.Global.Get<Func<int, int>>("yes")).Message);
             }
         }
 
@@ -57,15 +57,19 @@ namespace Game.Tests
         [Fact]
         public void WrapsServeLua()
         {
-            var scene = new GameObject("scene").AddComponent<P003Scene>();
+            var sceneObject = new GameObject("scene");
+            sceneObject.SetActive(false);
+            var scene = sceneObject.AddComponent<P003Scene>();
+            foreach (var field in typeof(P003Scene).GetFields())
+                if (field.FieldType == typeof(SpriteRenderer) || field.FieldType == typeof(DynamicAsset)) field.SetValue(scene, new GameObject(field.Name).AddComponent(field.FieldType));
             scene.BackBtn = new GameObject("back").AddComponent<Button>();
-            scene.Dress = new GameObject("dress").AddComponent<SpriteRenderer>();
+            sceneObject.SetActive(true);
             var view = new GameObject("pages").AddComponent<PageView>();
             for (int i = 0; i < 3; i++) new GameObject("page" + i).transform.SetParent(view.transform);
             Host.Step();
+            Assert.False(Logged(LogType.Exception, ""));
             using (var env = new LuaEnv())
             {
-
                 object[] deco = env.DoString("local d = CS.DecorationData() d:GetDataFromPref('3|P003:Lamp') d.StarLevel = d.StarLevel + 1 d:SaveDataTemporarily() " +
                     "return d.Pref, d.ConfigKey, pcall(d.GetDataFromPref, d, 'x')");
                 Assert.Equal(new object[] { "4|P003:Lamp", "P003:Lamp", false }, deco[..3]);
@@ -129,6 +133,33 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void LuaBehaviourRunsTheMessagesItsScriptDefines()
+        {
+            var go = new GameObject("lua");
+            go.SetActive(false);
+            go.AddComponent<BoxCollider2D>().isTrigger = true;
+            var wall = new GameObject("wall", typeof(BoxCollider2D));
+            var behaviour = go.AddComponent<LuaBehaviour>();
+            behaviour.luaScript = new TextAsset("local M = { log = {} } local function add(self, s) self.log[#self.log + 1] = s end " +
+                "function M:Awake() add(self, 'awake') end function M:Start() add(self, 'start') end function M:Update() add(self, 'update') end " +
+                "function M:OnTriggerEnter2D(c) add(self, 'enter ' .. tostring(c):match('^%w+')) end function M:OnTriggerExit2D(c) add(self, 'exit') end " +
+                "function M:OnApplicationPause(p) add(self, 'pause ' .. tostring(p)) end function M:OnDestroy() add(self, 'destroy') end return M") { name = "Behaviour" };
+            var silent = new GameObject("silent").AddComponent<LuaBehaviour>();
+            silent.luaScript = new TextAsset("return {}") { name = "Silent" };
+            go.SetActive(true);
+            for (int i = 0; i < 3; i++) Host.Step();
+            wall.transform.position = new Vector3(5, 0, 0);
+            Host.Step();
+            Host.Pause(true);
+            LuaTable table = behaviour.GetTable();
+            UnityEngine.Object.DestroyImmediate(go);
+            UnityEngine.Object.DestroyImmediate(silent.gameObject);
+            Assert.Equal("awake,start,enter wall,update,update,update,exit,update,pause true,destroy",
+                Func(MonoSingleton<XLuaManager>.Instance.luaEnv, "return table.concat((...).log, ',')").Call(table)[0]);
+            Assert.False(Logged(LogType.Exception, ""));
+        }
+
+        [Fact]
         public void DebugDrawsReadLuaGridAndPath()
         {
             var go = new GameObject("map");
@@ -146,7 +177,7 @@ namespace Game.Tests
             Assert.Contains("Line (-1.0, 0.0, 0.0) (-1.0, 1.0, 0.0) " + Color.yellow, Gizmos.Drawn);
 
             Gizmos.Drawn.Clear();
-            Func(MonoSingleton<XLuaManager>.Instance.luaEnv, "local t, a, b, c = ... t.m_Path = { a, b, c }").Call(path.GetTable(), new Vector2(0, 0), new Vector2(1, 0), new Vector2(1, 2));
+            Func(MonoSingleton<XLuaManager>.Instance.luaEnv, "local t = ... t.m_Path = { { x = 0, y = 0 }, { x = 1, y = 0 }, { x = 1, y = 2 } }").Call(path.GetTable());
             Host.CallMessage(pathDraw, "OnDrawGizmosSelected");
             Assert.Equal(new[] { "Line (0.0, 0.0, 0.0) (1.0, 0.0, 0.0) " + Color.green, "Line (1.0, 0.0, 0.0) (1.0, 2.0, 0.0) " + Color.green }, Gizmos.Drawn);
         }

@@ -89,8 +89,7 @@ namespace XLua.CSObjectWrap
         {
             try
             {
-                // Any failure inside SaveDataTemporarily, such as an unknown ConfigKey, is raised
-                // as a script error.
+                // Any exception thrown inside SaveDataTemporarily is raised as a script error.
                 GetSelf(L).SaveDataTemporarily();
                 return 0;
             }

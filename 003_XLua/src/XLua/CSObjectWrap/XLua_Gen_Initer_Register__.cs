@@ -30,12 +30,8 @@ namespace XLua.CSObjectWrap
         }
         
         /// <summary>
-        /// Batch 1 also registers the closed generic Dictionary&lt;string, MainApp.AppResInfo&gt;
-        /// and TweenerCore&lt;string, string, StringOptions&gt;. A bridge for a closed generic type
-        /// matches only those exact type arguments. A dictionary or tweener with other arguments
-        /// gets no generated wrapper from these entries. UnityEngine.Object is listed here, with
-        /// its extension class registered just before it. Registration order within a batch does
-        /// not matter, because each entry is looked up by its own type.
+        /// Batch 1 registers the dressing scene, P003Scene, and DailyBonusManager. Registration
+        /// order within a batch does not matter, because each entry is looked up by its own type.
         /// </summary>
         static void wrapInit1(LuaEnv luaenv, ObjectTranslator translatorBase)
         {
@@ -44,34 +40,21 @@ namespace XLua.CSObjectWrap
         }
         
         /// <summary>
-        /// Batch 2 registers RSG.Promise and the closed Promise&lt;AssetBundle&gt; separately. A
-        /// bridge for the non-generic promise does not cover the generic one, and the reverse is
-        /// also true. It also covers List&lt;int&gt; and Dictionary&lt;string, GameObject&gt;. Of
-        /// their families, only those exact element types are bridged here. Value types such as
-        /// Vector2, Vector3, Color, Quaternion, Rect and Bounds are listed as well, so scripts can
-        /// build and read them through the generated members.
+        /// Batch 2 registers nothing: no wrap class of its types is compiled in.
         /// </summary>
         static void wrapInit2(LuaEnv luaenv, ObjectTranslator translatorBase)
         {
         }
         
         /// <summary>
-        /// Batch 3 holds three closed TweenerCore types: Vector3/Vector3/VectorOptions,
-        /// float/float/FloatOptions and Vector3/Path/PathOptions. A tween a script gets back is
-        /// bridged by its generated wrapper only when its runtime type matches one of these
-        /// exactly. The enums nested in CanvasScaler get their own entries, for the reason given
-        /// for batch 0.
+        /// Batch 3 registers nothing: no wrap class of its types is compiled in.
         /// </summary>
         static void wrapInit3(LuaEnv luaenv, ObjectTranslator translatorBase)
         {
         }
         
         /// <summary>
-        /// Batch 4 covers the rest of the Spine types, asset-bundle and resource managers, sound,
-        /// ads and channel helpers, dynamic assets, PlayerPrefs, GC and the coroutine manager. Two
-        /// entries pair an TORVILOR type with a wrap class whose name has a different prefix. Because
-        /// the pairing is made explicitly here, each type is tied to the wrap class named on its
-        /// line, whatever that class is called.
+        /// Batch 4 registers nothing: no wrap class of its types is compiled in.
         /// </summary>
         static void wrapInit4(LuaEnv luaenv, ObjectTranslator translatorBase)
         {
@@ -96,20 +79,12 @@ namespace XLua.CSObjectWrap
             // needed, not when the bridge is built. Every type listed in any batch must also have
             // its matching Wrap class compiled in, or this file fails to build.
             wrapInit0(luaenv, translator);
-            // Batch 1 holds the game's scene, decoration, guest and coin types, plus the text,
-            // promise and script-behaviour bridges. It is independent of batch 0, because every
-            // entry is keyed by its own type.
+            // Batch 1 holds the dressing scene and the daily bonus manager. It is independent of
+            // batch 0, because every entry is keyed by its own type.
             wrapInit1(luaenv, translator);
-            // Batch 2 includes System.Object and the core engine object hierarchy: GameObject,
-            // Component, Behaviour, Transform and MonoBehaviour. Scripts reach most other bridged
-            // classes through these types.
+            // Batches 2 to 4 are empty. A new entry can go into any batch.
             wrapInit2(luaenv, translator);
-            // Batch 3 covers UI controls, animation, the tween library and the first Spine
-            // component types. Tween entries include closed generic tweener types, so only those
-            // exact type arguments are bridged.
             wrapInit3(luaenv, translator);
-            // Batch 4 is the last and the shortest. A new entry can go into any batch. Putting it
-            // here keeps the earlier batches unchanged.
             wrapInit4(luaenv, translator);
             
             // The enumerator bridge is registered after all the type loaders. Unlike those
