@@ -76,6 +76,7 @@ namespace DG.Tweening
             try { callback(); }
             catch (Exception e) { Debug.LogException(e); }
         }
+
         /// <summary>Shows the tween at normalized time t of its current loop (before easing).</summary>
         internal abstract void Render(float t, bool forward);
 
