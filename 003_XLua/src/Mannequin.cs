@@ -1,6 +1,7 @@
 using System.Collections;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Spine.Unity;
 using UnityEngine;
 using UnityEngine.UI;
@@ -307,9 +308,9 @@ public class Mannequin : MovableDecoration
                 ContactFilter2D contactFilter2D = new ContactFilter2D()
                 {
                     useLayerMask = true,
-                    layerMask = IndicationCapsuleCollider2D.gameObject.layer
+                    layerMask = 1 << IndicationCapsuleCollider2D.gameObject.layer
                 };
-                IsCollidOther = IndicationCapsuleCollider2D.OverlapCollider(contactFilter2D, new Collider2D[0]) > 0;
+                IsCollidOther = IndicationCapsuleCollider2D.OverlapCollider(contactFilter2D, new Collider2D[1]) > 0;
                 Legality = !IsCollidOther;
                 
                 IsCreated = true;
@@ -434,11 +435,16 @@ public class Mannequin : MovableDecoration
                 Sequence sequence = DOTween.Sequence();
                 // i holds the coin count at the moment the sequence is built. Each callback takes
                 // and removes index 0, so the coins are collected in list order. For example, 10
-                // coins at 0.05 s apart finish in about 0.5 s.
+                // coins at 0.05 s apart finish in about 0.5 s. A coin already taken by an earlier
+                // tap's sequence leaves its callback nothing to do.
                 for (int i = CoinList.Count, j = 0; j < i; j++)
                 {
                     sequence.AppendCallback(() =>
                     {
+                        if (CoinList.Count == 0)
+                        {
+                            return;
+                        }
                         CoinList[0].CollectCoin(true);
                         CoinList.RemoveAt(0);
                         MannequinData.RemainedCoinCount--;
@@ -748,6 +754,7 @@ public class Mannequin : MovableDecoration
                                     ex =>
                                     {
                                         Debug.LogError(string.Format("Load {0} failed\r\n{1}", path, ex));
+                                        LoadedExitedDecoCount++;
                                     });
                             }
                             else//连衣裙特殊处理
@@ -774,6 +781,7 @@ public class Mannequin : MovableDecoration
                                     ex =>
                                     {
                                         Debug.LogError(string.Format("Load {0} failed\r\n{1}", path, ex));
+                                        LoadedExitedDecoCount++;
                                     });
                             }
                         }
@@ -831,9 +839,10 @@ public class Mannequin : MovableDecoration
 
     private IEnumerator WaitLoadedAllDecoSprites()
     {
-        // Loaded is set only once the success counter reaches the number of type keys in
-        // ExistedDecoSpritePathDic. With no keys, it is set on the first step.
-        while (LoadedExitedDecoCount < ExistedDecoSpritePathDic.Count)
+        // Loaded is set only once the counter reaches the number of paths in
+        // ExistedDecoSpritePathDic; a failed load counts too. With no paths, it is set on the
+        // first step.
+        while (LoadedExitedDecoCount < ExistedDecoSpritePathDic.Values.Sum(paths => paths.Count))
         {
             yield return null;
         }
@@ -845,6 +854,12 @@ public class Mannequin : MovableDecoration
     
     private void Update()
     {
+        // The record is made by CreateData once the sprite has loaded, or given by SetData.
+        if (!IsCreated)
+        {
+            return;
+        }
+
         //控制拖动
         WhileDragOnUpdate();
         //检测是否合法

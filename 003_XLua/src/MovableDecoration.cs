@@ -159,11 +159,10 @@ public class MovableDecoration : Decoration
             ContactFilter2D contactFilter2D = new ContactFilter2D
             {
                 useLayerMask = true,
-                layerMask = IndicationCapsuleCollider2D.gameObject.layer
+                layerMask = 1 << IndicationCapsuleCollider2D.gameObject.layer
             };
-            // The result array is empty, so only the returned count is used, not the colliders
-            // found.
-            IsCollidOther = IndicationCapsuleCollider2D.OverlapCollider(contactFilter2D, new Collider2D[0]) > 0;
+            // One result is enough: only whether any collider overlaps is used, not which.
+            IsCollidOther = IndicationCapsuleCollider2D.OverlapCollider(contactFilter2D, new Collider2D[1]) > 0;
             Legality = !IsCollidOther;
             IsCreated = true;
             // The item is unlocked for editing but the tool is locked until it becomes legal,
@@ -295,9 +294,9 @@ public class MovableDecoration : Decoration
 
     private bool CheckIsDrag(GameObject sender, TouchEventData touchEventData)
     {
-        // A move counts as a drag only once the touch is more than 0.1 world units from the item;
-        // smaller jitter leaves the item in place.
-        IsDrag = Vector3.Distance(sender.transform.position, touchEventData.touchBeganPositionInWorld) > 0.1;
+        // A move counts as a drag only once the touch is more than 0.1 world units from where it
+        // began; smaller jitter leaves the item in place.
+        IsDrag = Vector3.Distance(touchEventData.worldPosition, touchEventData.touchBeganPositionInWorld) > 0.1;
         return IsDrag;
     }
 
@@ -469,6 +468,11 @@ public class MovableDecoration : Decoration
 
     private void Update()
     {
+        // The record is made by CreateData once the sprite has loaded, or given by SetData.
+        if (!IsCreated)
+        {
+            return;
+        }
         WhileDragOnUpdate();
         CheckLegality();
         WhileBeingStaticOnUpdate();

@@ -1,5 +1,6 @@
 // Stand-in for UnityEngine.CapsuleCollider2D: a capsule taken as its bounding box; OverlapCollider
-// counts the other enabled 2D colliders whose world bounds overlap it and pass the filter.
+// puts the other enabled 2D colliders whose world bounds overlap it and pass the filter into the
+// results, as many as it holds.
 using System;
 
 namespace UnityEngine
@@ -10,17 +11,17 @@ namespace UnityEngine
 
         internal override Bounds WorldBounds() { return BoxBounds(size); }
 
-        /// <summary>Fills results as far as it holds and returns how many colliders overlap.</summary>
+        /// <summary>Fills results as far as it holds and returns how many it placed there.</summary>
         public int OverlapCollider(ContactFilter2D contactFilter, Collider2D[] results)
         {
             int n = 0;
             foreach (Collider2D c in FindObjectsOfType<Collider2D>())
             {
+                if (n == results.Length) break;
                 if (c == this || !c.enabled) continue;
                 if (contactFilter.useLayerMask && ((1 << c.gameObject.layer) & contactFilter.layerMask) == 0) continue;
                 if (!Overlaps(c)) continue;
-                if (n < results.Length) results[n] = c;
-                n++;
+                results[n++] = c;
             }
             return n;
         }

@@ -28,13 +28,16 @@ namespace Game.Tests
         {
             BuildScene(100f);
             GameObject other = new GameObject("Other", typeof(BoxCollider2D));
-            other.layer = 3;
+            other.layer = 8;
             other.tag = "MovableDecoration";
             other.GetComponent<BoxCollider2D>().isTrigger = true;
             Mannequin m = Object.Instantiate(Figure, Scene.FollowScrollViewObjects, false);
             m.IndicationCapsuleCollider2D.gameObject.layer = 8;
             m.IndicationCapsuleCollider2D.gameObject.AddComponent<InteractionCollider2D>().MovableDecoration = m;
             m.transform.localPosition = new Vector3(0f, 1f, 0f);
+            // A frame before the record is made runs without it.
+            Host.Step();
+            NoExceptions();
             m.CreateData(2, "P001:Mannequin:001", "Sprites/mannequin");
             Assert.Equal("Sprites/mannequin", m.Sprite.sprite.name);
             Assert.Equal(GameDataManager.EDecorationType.Mannequin, m.Type);
@@ -125,7 +128,7 @@ namespace Game.Tests
             GameDataManager.Instance.IsDecorating = false;
             Host.Step();
             // Two taps in one frame: two sequences take a coin each at once, and the second's
-            // callbacks that find no coin left are logged while the frames go on.
+            // callbacks that find no coin left do nothing.
             m.CoinTouchArea.OnPointerClick(Pointer(Vector3.zero, Vector3.zero));
             m.CoinTouchArea.OnPointerClick(Pointer(Vector3.zero, Vector3.zero));
             Host.Step();
@@ -133,7 +136,7 @@ namespace Game.Tests
             Assert.True(Until(() => GameDataManager.Instance.Coin == 2));
             Assert.True(Until(() => GameDataManager.Instance.Coin == 3, 1f));
             Assert.Empty(m.CoinList);
-            Assert.True(Logged(LogType.Exception, "ArgumentOutOfRangeException"));
+            NoExceptions();
             Assert.Equal("3", Scene.CoinTab.CoinValueTxt.text);
             Assert.Contains("|10|0|", PlayerPrefs.GetString("DressShop-DecorationData-Mannequin").Split('#')[0]);
         }
@@ -186,7 +189,10 @@ namespace Game.Tests
             MovableDecoration prefab = Prefab<MovableDecoration>("Deco");
             prefab.Collider2DPoints.PolygonCollider2D = prefab.Collider2D;
             prefab.Collider2DPoints.PointsKeyValueList.Add("P001:MovableDecoration:001|-1,1#1,0");
+            prefab.IndicationCapsuleCollider2D.gameObject.layer = 8;
             MovableDecoration d = Object.Instantiate(prefab, Scene.FollowScrollViewObjects, false);
+            Host.Step();
+            NoExceptions();
             d.CreateData(1, "P001:MovableDecoration:001", "Sprites/mannequin|Sprites/back");
             Assert.Equal(GameDataManager.EDecorationType.MovableDecoration, d.Type);
             Assert.Equal(new Vector3(1f, 0f, 0f), d.MovableDecorationData.SpriteRight);
@@ -198,6 +204,12 @@ namespace Game.Tests
             Assert.True(d == null);
             Assert.Empty(GameDataManager.Instance.DecorationDataDic[GameDataManager.EDecorationType.MovableDecoration]);
             Assert.Empty(GameDataManager.Instance.TemporaryAddMovableDecorationDataList);
+
+            // One made over another overlaps it.
+            Object.Instantiate(prefab, Scene.FollowScrollViewObjects, false).CreateData(1, "P001:MovableDecoration:001", "Sprites/mannequin|Sprites/back");
+            MovableDecoration over = Object.Instantiate(prefab, Scene.FollowScrollViewObjects, false);
+            over.CreateData(1, "P001:MovableDecoration:001", "Sprites/mannequin|Sprites/back");
+            Assert.True(over.IsCollidOther);
         }
     }
 }
