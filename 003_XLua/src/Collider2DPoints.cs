@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using AssetBundleBrowser.AssetBundlePacker;
 using UnityEngine;
 
@@ -26,8 +27,8 @@ public class Collider2DPoints : MonoBehaviour
     {
         for (int i = 0; i < PointsKeyValueList.Count; i++)
         {
-            // Expected format is "key|x,y#x,y#...". Floats are parsed with the current culture,
-            // and a repeated key throws.
+            // Expected format is "key|x,y#x,y#...". Floats are read with '.' as the decimal
+            // point, and a repeated key throws.
             var strs = PointsKeyValueList[i].Split('|');
             string key = strs[0];
             var strs2 = strs[1].Split('#');
@@ -35,7 +36,7 @@ public class Collider2DPoints : MonoBehaviour
             for (int j = 0; j < strs2.Length; j++)
             {
                 var strs3 = strs2[j].Split(',');
-                Vector2 point = new Vector2(float.Parse(strs3[0]), float.Parse(strs3[1]));
+                Vector2 point = new Vector2(float.Parse(strs3[0], CultureInfo.InvariantCulture), float.Parse(strs3[1], CultureInfo.InvariantCulture));
                 array[j] = point;
             }
             PointsDic.Add(key, array);

@@ -230,7 +230,7 @@ public class DeerCSUtils
         string text;
         // Entries are split by '!' and each one is "x,y,z". For example, "1.5,0,-2!3,4,5!" gives
         // two vectors. Empty entries, such as one after a trailing '!', are skipped. Fields after
-        // the third are ignored, and fewer than three throw. float.Parse uses the current culture.
+        // the third are ignored, and fewer than three throw. The decimal point is always '.'.
         TextAsset tempTxt = AssetBundleBrowser.AssetBundlePacker.ResourcesManager.LoadByRelativePath(path) as TextAsset;
         text = tempTxt.text;
         string[] s = text.Split('!');
@@ -241,9 +241,9 @@ public class DeerCSUtils
             {
                 string[] list = t.Split(',');
                 Vector3 vector;
-                vector.x = float.Parse(list[0]);
-                vector.y = float.Parse(list[1]);
-                vector.z = float.Parse(list[2]);
+                vector.x = float.Parse(list[0], CultureInfo.InvariantCulture);
+                vector.y = float.Parse(list[1], CultureInfo.InvariantCulture);
+                vector.z = float.Parse(list[2], CultureInfo.InvariantCulture);
                 positionList.Add(vector);
             }
         }

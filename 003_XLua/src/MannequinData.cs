@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Text;
 using static GameDataManager;
@@ -30,19 +31,19 @@ public class MannequinData : MovableDecorationData
         // Vector fields are written as "(x, y, z)"; the outer parentheses are cut off before
         // splitting on commas.
         var loc = prefList[2].Trim().Substring(1, prefList[2].Length - 2).Split(',');
-        LocalPosition = new Vector3(float.Parse(loc[0]), float.Parse(loc[1]), float.Parse(loc[2]));
+        LocalPosition = new Vector3(float.Parse(loc[0], CultureInfo.InvariantCulture), float.Parse(loc[1], CultureInfo.InvariantCulture), float.Parse(loc[2], CultureInfo.InvariantCulture));
         var left = prefList[3].Trim().Substring(1, prefList[3].Length - 2).Split(',');
-        SpriteLeft = new Vector3(float.Parse(left[0]), float.Parse(left[1]), float.Parse(left[2]));
+        SpriteLeft = new Vector3(float.Parse(left[0], CultureInfo.InvariantCulture), float.Parse(left[1], CultureInfo.InvariantCulture), float.Parse(left[2], CultureInfo.InvariantCulture));
         var right = prefList[4].Trim().Substring(1, prefList[4].Length - 2).Split(',');
-        SpriteRight = new Vector3(float.Parse(right[0]), float.Parse(right[1]), float.Parse(right[2]));
-        IndicationTop = float.Parse(prefList[5]);
-        IndicationBottom = float.Parse(prefList[6]);
+        SpriteRight = new Vector3(float.Parse(right[0], CultureInfo.InvariantCulture), float.Parse(right[1], CultureInfo.InvariantCulture), float.Parse(right[2], CultureInfo.InvariantCulture));
+        IndicationTop = float.Parse(prefList[5], CultureInfo.InvariantCulture);
+        IndicationBottom = float.Parse(prefList[6], CultureInfo.InvariantCulture);
         RemainedSuitCount = int.Parse(prefList[7]);
         RemainedCoinCount = int.Parse(prefList[8]);
         var leftReachPos = prefList[9].Trim().Substring(1, prefList[9].Length - 2).Split(',');
-        LeftGuestReachPos = new Vector3(float.Parse(leftReachPos[0]), float.Parse(leftReachPos[1]), float.Parse(leftReachPos[2]));
+        LeftGuestReachPos = new Vector3(float.Parse(leftReachPos[0], CultureInfo.InvariantCulture), float.Parse(leftReachPos[1], CultureInfo.InvariantCulture), float.Parse(leftReachPos[2], CultureInfo.InvariantCulture));
         var rightReachPos = prefList[10].Trim().Substring(1, prefList[10].Length - 2).Split(',');  
-        RightGuestReachPos = new Vector3(float.Parse(rightReachPos[0]), float.Parse(rightReachPos[1]), float.Parse(rightReachPos[2]));
+        RightGuestReachPos = new Vector3(float.Parse(rightReachPos[0], CultureInfo.InvariantCulture), float.Parse(rightReachPos[1], CultureInfo.InvariantCulture), float.Parse(rightReachPos[2], CultureInfo.InvariantCulture));
  
         DecoConfigKeyDic.Clear();
         // Older saves end after eleven fields; with more, fields 11 to 13 must all be present.
@@ -105,8 +106,8 @@ public class MannequinData : MovableDecorationData
                                                                  + LocalPosition.ToString("F6") + "|" 
                                                                  + SpriteLeft.ToString("F6") + "|" 
                                                                  + SpriteRight.ToString("F6")
-                                                                 + string.Format("|{0}", IndicationTop) 
-                                                                 + string.Format("|{0}", IndicationBottom) 
+                                                                 + string.Format(CultureInfo.InvariantCulture, "|{0}", IndicationTop) 
+                                                                 + string.Format(CultureInfo.InvariantCulture, "|{0}", IndicationBottom) 
                                                                  + string.Format("|{0}", RemainedSuitCount)
                                                                  + string.Format("|{0}", RemainedCoinCount)
                                                                  + "|" + LeftGuestReachPos.ToString("F6")
@@ -122,8 +123,8 @@ public class MannequinData : MovableDecorationData
                                                               + LocalPosition.ToString("F6") + "|" 
                                                               + SpriteLeft.ToString("F6") + "|" 
                                                               + SpriteRight.ToString("F6")
-                                                              + string.Format("|{0}", IndicationTop) 
-                                                              + string.Format("|{0}", IndicationBottom)
+                                                              + string.Format(CultureInfo.InvariantCulture, "|{0}", IndicationTop) 
+                                                              + string.Format(CultureInfo.InvariantCulture, "|{0}", IndicationBottom)
                                                               + string.Format("|{0}", RemainedSuitCount)
                                                               + string.Format("|{0}", RemainedCoinCount)
                                                               + "|" + LeftGuestReachPos.ToString("F6")

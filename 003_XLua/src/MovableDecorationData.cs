@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 
 /// <summary>
@@ -21,13 +22,13 @@ public class MovableDecorationData : DecorationData
         ConfigKey = prefList[1];
         // The parentheses written by Vector3.ToString are removed before the parts are split.
         var loc = prefList[2].Trim().Substring(1, prefList[2].Length - 2).Split(',');
-        LocalPosition = new Vector3(float.Parse(loc[0]), float.Parse(loc[1]), float.Parse(loc[2]));
+        LocalPosition = new Vector3(float.Parse(loc[0], CultureInfo.InvariantCulture), float.Parse(loc[1], CultureInfo.InvariantCulture), float.Parse(loc[2], CultureInfo.InvariantCulture));
         var left = prefList[3].Trim().Substring(1, prefList[3].Length - 2).Split(',');
-        SpriteLeft = new Vector3(float.Parse(left[0]), float.Parse(left[1]), float.Parse(left[2]));
+        SpriteLeft = new Vector3(float.Parse(left[0], CultureInfo.InvariantCulture), float.Parse(left[1], CultureInfo.InvariantCulture), float.Parse(left[2], CultureInfo.InvariantCulture));
         var right = prefList[4].Trim().Substring(1, prefList[4].Length - 2).Split(',');
-        SpriteRight = new Vector3(float.Parse(right[0]), float.Parse(right[1]), float.Parse(right[2]));
-        IndicationTop = float.Parse(prefList[5]);
-        IndicationBottom = float.Parse(prefList[6]);
+        SpriteRight = new Vector3(float.Parse(right[0], CultureInfo.InvariantCulture), float.Parse(right[1], CultureInfo.InvariantCulture), float.Parse(right[2], CultureInfo.InvariantCulture));
+        IndicationTop = float.Parse(prefList[5], CultureInfo.InvariantCulture);
+        IndicationBottom = float.Parse(prefList[6], CultureInfo.InvariantCulture);
     }
     
     public override void SaveDataTemporarily()
@@ -38,7 +39,7 @@ public class MovableDecorationData : DecorationData
                                                               + LocalPosition.ToString("F6") + "|" 
                                                               + SpriteLeft.ToString("F6") + "|" 
                                                               + SpriteRight.ToString("F6")
-                                                              + string.Format("|{0}", IndicationTop) 
-                                                              + string.Format("|{0}", IndicationBottom);
+                                                              + string.Format(CultureInfo.InvariantCulture, "|{0}", IndicationTop) 
+                                                              + string.Format(CultureInfo.InvariantCulture, "|{0}", IndicationBottom);
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 using Xunit;
 using static GameDataManager;
@@ -7,6 +8,13 @@ namespace Game.Tests
 {
     public class DecorationDataTests : World
     {
+        readonly CultureInfo culture = CultureInfo.CurrentCulture;
+
+        // Records read and write the same on a device whose decimal separator is a comma.
+        public DecorationDataTests() { CultureInfo.CurrentCulture = new CultureInfo("de-DE"); }
+
+        public override void Dispose() { CultureInfo.CurrentCulture = culture; base.Dispose(); }
+
         [Fact]
         public void RecordsSaveAndParseTheirTextForm()
         {

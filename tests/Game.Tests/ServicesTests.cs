@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Net;
 using System.Net.Http;
 using System.Net.Sockets;
@@ -58,6 +59,11 @@ namespace Game.Tests
             Host.RegisterAsset("Config/Pos.txt", new TextAsset("1.5,0,-2!3,4,5!"));
             Assert.Equal(2, DeerCSUtils.GetPositionListByPath("Config/Pos.txt").Count);
             Assert.Equal(new Vector3(3, 4, 5), DeerCSUtils.GetPositionWithTextFile("Config/Pos.txt", 1));
+            // A device whose decimal separator is a comma reads the same positions.
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            try { Assert.Equal(new Vector3(1.5f, 0, -2), DeerCSUtils.GetPositionListByPath("Config/Pos.txt")[0]); }
+            finally { CultureInfo.CurrentCulture = culture; }
 
             var products = new List<object>
             {
