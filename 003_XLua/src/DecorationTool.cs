@@ -64,19 +64,19 @@ public class DecorationTool : MonoBehaviour
 
         // The callbacks from the previous call are removed first so they are never registered
         // twice.
-        if (OnConfirm != null && OnConfirm.GetInvocationList().Contains(onConfirmCallback))
+        if (OnConfirm != null && OnConfirm.GetInvocationList().Contains(this.onConfirmCallback))
         {
-            OnConfirm -= onConfirmCallback;
+            OnConfirm -= this.onConfirmCallback;
         }
 
-        if (OnDelete != null && OnDelete.GetInvocationList().Contains(onDeleteCallback))
+        if (OnDelete != null && OnDelete.GetInvocationList().Contains(this.onDeleteCallback))
         {
-            OnDelete -= onDeleteCallback;
+            OnDelete -= this.onDeleteCallback;
         }
 
-        if (OnEnter != null && OnEnter.GetInvocationList().Contains(onEnterCallback))
+        if (OnEnter != null && OnEnter.GetInvocationList().Contains(this.onEnterCallback))
         {
-            OnEnter -= onEnterCallback;
+            OnEnter -= this.onEnterCallback;
         }
 
         Target = target;

@@ -231,6 +231,8 @@ public class NormalGuest : MonoBehaviour
     public void Dispose()
     {
         this.gameObject.SetActive(false);
+        // The guest's sequences are killed with it, so none acts or sells for a removed guest.
+        DOTween.Kill(this);
         // Dispose can run twice, once from the decorating cleanup and once from a walk-out. The
         // second call's Remove is then a no-op.
         P001Scene.NormalGuestDic.Remove(NormalGuestData);
@@ -244,7 +246,7 @@ public class NormalGuest : MonoBehaviour
 
     private void Confuse()
     {
-        Sequence sequence = DOTween.Sequence();
+        Sequence sequence = DOTween.Sequence().SetId(this);
         sequence.AppendCallback(() =>
         {
             SkeletonAnimation.loop = false;
@@ -265,7 +267,7 @@ public class NormalGuest : MonoBehaviour
 
     private void Buy()
     {
-        Sequence sequence = DOTween.Sequence();
+        Sequence sequence = DOTween.Sequence().SetId(this);
         sequence.AppendCallback(() =>
         {
             SkeletonAnimation.loop = false;
@@ -302,7 +304,7 @@ public class NormalGuest : MonoBehaviour
 
     private void NotBuy()
     {
-        Sequence sequence = DOTween.Sequence();
+        Sequence sequence = DOTween.Sequence().SetId(this);
         sequence.AppendCallback(() =>
         {
             SkeletonAnimation.loop = false;

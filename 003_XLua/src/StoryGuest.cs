@@ -351,7 +351,8 @@ public class StoryGuest : MonoBehaviour
     
     /// <summary>
     /// Loads sprites for every type in DecoSpritePathDic and clears renderers of types not listed.
-    /// onLoaded fires after every requested path has loaded.
+    /// onLoaded fires after every requested path that has a renderer has loaded, at once when
+    /// there is none.
     /// </summary>
     private void LoadDecoSprite(Action onLoaded = null)
     {
@@ -359,9 +360,11 @@ public class StoryGuest : MonoBehaviour
         int needLoadCount = 0;
         foreach (var eType in this.DecoSpritePathDic.Keys)
         {
-            // This counts all listed paths, including those beyond a type's renderer count. Those
-            // are never loaded, so the count is not reached.
-            needLoadCount += this.DecoSpritePathDic[eType].Count;
+            // Only paths that have a renderer of their type are loaded, so only those are counted.
+            if (this.spriteRendererDic.ContainsKey(eType))
+            {
+                needLoadCount += Mathf.Min(this.DecoSpritePathDic[eType].Count, this.spriteRendererDic[eType].Length);
+            }
         }
         
         // Drops loads still queued from an earlier guest, so stale sprites are not applied.
@@ -454,6 +457,12 @@ public class StoryGuest : MonoBehaviour
                     }
                 }
             }
+        }
+
+        // With nothing to load the outfit is already set.
+        if (needLoadCount == 0)
+        {
+            onLoaded?.Invoke();
         }
     }
 

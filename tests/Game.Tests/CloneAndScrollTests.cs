@@ -126,6 +126,13 @@ namespace Game.Tests
             controller.ScrollTo(7, 0);
             Assert.Equal(7, view.Context.SelectedIndex);
             Assert.True(refreshes > before);
+
+            // Cells with no data handler still refresh.
+            foreach (GeneralScrollViewCell cell in cells) cell.onDataChanged = null;
+            before = refreshes;
+            data.Reverse();
+            view.UpdateData(data);
+            Assert.True(refreshes > before);
         }
     }
 }

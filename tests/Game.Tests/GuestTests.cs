@@ -83,5 +83,28 @@ namespace Game.Tests
             Assert.True(Until(() => g == null));
             NoExceptions();
         }
+
+        [Fact]
+        public void AGuestDisposedWhileChoosingNeitherBuysNorActs()
+        {
+            BuildScene(100f);
+            Mannequin m = Place(Data);
+            int bought = 0;
+            NormalGuest g = null;
+            bool buyer = false;
+            for (int i = 0; i < 40 && !buyer; i++)
+            {
+                GameDataManager.Instance.IsDecorating = false;
+                g = Guest(m, () => bought++);
+                Assert.True(Until(() => g.SkeletonAnimation.AnimationName == "ani_npcChoose"));
+                buyer = g.NormalGuestData.WillBuyGoods;
+                GameDataManager.Instance.IsDecorating = true;
+                Host.Step();
+            }
+            Assert.True(buyer && g == null);
+            Host.Run(1f);
+            Assert.Equal(0, bought);
+            NoExceptions();
+        }
     }
 }

@@ -30,7 +30,9 @@ namespace Game.Tests
             tool.ResetDecorationTool();
             Assert.Same(figure, tool.Target);
             tool.Unlock();
-            tool.SetDecorationTool(other, confirm, null, null);
+            // Binding another target without a reset drops the first one's handlers.
+            tool.SetDecorationTool(other, () => confirmed += 10, null, null);
+            Assert.Single(tool.OnConfirm.GetInvocationList());
             Assert.False(tool.EnterBtn.gameObject.activeSelf);
             tool.ResetDecorationTool();
             Assert.Null(tool.Target);

@@ -83,6 +83,14 @@ namespace Game.Tests
             Assert.True(Until(() => shown == 1, 1.6f));
             Assert.Equal("", guest.DialogTxt.GetTargetLanguageObject("BubbleTxt").GetComponent<TMP_Text>().text);
             Assert.Contains("Common:popup", Sounds);
+
+            // Paths beyond a type's renderers are not waited for, and with no path none is.
+            guest.StoryGuestStatus = StoryGuest.EStoryGuestStatus.WaitSet;
+            guest.SetSpritesPath(Outfit + "#Sprites/P002:Clothes:005#Sprites/P002:Clothes:005");
+            Assert.True(Until(() => guest.StoryGuestStatus == StoryGuest.EStoryGuestStatus.SlideIn, 0.5f));
+            guest.StoryGuestStatus = StoryGuest.EStoryGuestStatus.WaitSet;
+            guest.SetSpritesPath("P002:Hair:001");
+            Assert.Equal(StoryGuest.EStoryGuestStatus.SlideIn, guest.StoryGuestStatus);
         }
     }
 }

@@ -46,7 +46,8 @@ namespace FancyScrollView
             if (data != itemData)
             {
                 data = itemData;
-                onDataChanged(itemData);
+                if (onDataChanged != null)
+                    onDataChanged.Invoke(itemData);
             }
 
             if (onUpdateContent != null)
