@@ -150,6 +150,11 @@ public class CamDeviceController : MonoBehaviour
         }
     }
 
+    private void OnDestroy()
+    {
+        HideWebCamera();
+    }
+
     public void SwitchWebCamera()
     {
         int curIndex = (int)mCamDeviceType;

@@ -76,6 +76,11 @@ public class CameraSnapshot : MonoBehaviour
         renderTextureSizeFollowScreen = true;
     }
 
+    private void OnDestroy()
+    {
+        Destroy(renderTexture);
+    }
+
     [ContextMenu("Snap")]
     public void Snap()
     {

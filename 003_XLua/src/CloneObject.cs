@@ -56,7 +56,7 @@ public class CloneObject : MonoBehaviour
         // Recorded after toggling and before tweening, as the point DestroyClone returns to.
         m_OriginalPosition = clone.transform.position;
         m_OriginalScale = clone.transform.localScale;
-        m_OriginalAngle = clone.transform.localEulerAngles;
+        m_OriginalAngle = clone.transform.eulerAngles;
 
         // Relative move: target at (1,0,0), worldPosition (4,2,0) and offset (0,1,0) move by
         // (3,3,0) to (4,3,0). The shared id lets DestroyClone kill all three tweens.

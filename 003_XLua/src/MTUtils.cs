@@ -27,7 +27,7 @@ public class MTUtils : MonoSingleton<MTUtils>
 
     private DateTime m_SessionStartTime = new DateTime();
 
-    private string m_GameName;
+    private string m_GameName = "";
     public string gameName
     {
         get { return m_GameName; }

@@ -90,10 +90,13 @@ public class P001Scene : MonoBehaviour
        });
 
        // DecorationTool is set only when the async prefab load completes. A click before that, or
-       // after a failed load, reaches a null tool.
+       // after a failed load, has no tool to reset.
        ScrollRect.OnClickDown = () =>
        {
-           DecorationTool.ResetDecorationTool();
+           if (DecorationTool != null)
+           {
+               DecorationTool.ResetDecorationTool();
+           }
        };
     }
 

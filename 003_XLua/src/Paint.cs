@@ -617,6 +617,20 @@ public class Paint : MonoBehaviour
     {
         return (RenderTexture)m_MeshRenderer.sharedMaterial.mainTexture;
     }
+    /// <summary>
+    /// 归还临时渲染纹理.
+    /// </summary>
+    private void OnDestroy()
+    {
+        if (m_DrawRt != null)
+            RenderTexture.ReleaseTemporary(m_DrawRt);
+        if (m_TempRt != null)
+            RenderTexture.ReleaseTemporary(m_TempRt);
+        if (m_CanvasRt != null)
+            RenderTexture.ReleaseTemporary(m_CanvasRt);
+        if (m_CanvasRt2 != null)
+            RenderTexture.ReleaseTemporary(m_CanvasRt2);
+    }
     [ContextMenu("Initialize")]
     public void Initialize()
     {

@@ -58,6 +58,13 @@ namespace Game.Tests
             Assert.Equal(new Vector3(0.32f, 0.16f, 0), go.GetComponent<MeshFilter>().sharedMesh.vertices[2]);
             paint.ClearWithNewSize(100, 50, Color.blue);
             Assert.Equal(Color.blue, paint.GetCanvasRenderTexture().clearColor);
+
+            // Destroying the canvas gives its buffers back.
+            mat = go.GetComponent<MeshRenderer>().sharedMaterial;
+            RenderTexture[] buffers = { paint.GetCanvasRenderTexture(), (RenderTexture)mat.GetTexture("_TempTex"), (RenderTexture)mat.GetTexture("_DrawTex") };
+            Object.Destroy(go);
+            Host.Step();
+            Assert.DoesNotContain(buffers, b => b.IsCreated());
         }
 
         [Fact]
