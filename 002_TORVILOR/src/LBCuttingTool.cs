@@ -51,6 +51,7 @@ public class LBCuttingTool : MonoBehaviour {
 
 	//private inner 
 	protected void DoDestroy() {
+		if (mMeshFilter) GameObject.Destroy (mMeshFilter.mesh);
 		GameObject.Destroy (gameObject);
 	}
 
@@ -60,7 +61,7 @@ public class LBCuttingTool : MonoBehaviour {
 			// Pieces at or under DiscardMinMass are freed, pushed and destroyed after
 			// DiscardDelay. They stay locked and can't be cut again.
 			if (IsAutoDiscard &&  GetComponent<Rigidbody>().mass <= DiscardMinMass) {
-				Vector3 f = transform.localToWorldMatrix.MultiplyPoint(mCutForceDir);
+				Vector3 f = transform.localToWorldMatrix.MultiplyVector(mCutForceDir);
 				GetComponent<Rigidbody>().AddForce( (f + DiscardForceDir)*DiscardForceScale*massFactor );
 				GetComponent<Rigidbody>().constraints = RigidbodyConstraints.None;
 
@@ -121,7 +122,7 @@ public class LBCuttingTool : MonoBehaviour {
 		Vector3 localPlanePoint = transform.InverseTransformPoint(p.normal * -p.distance);
 		Vector3 localPlaneNormal = transform.InverseTransformDirection(p.normal);
 		// Scale the normal into the object's scaled local space, then renormalize.
-		localPlaneNormal.Scale(transform.localScale);
+		localPlaneNormal.Scale(transform.lossyScale);
 		localPlaneNormal.Normalize();
 
 		localPlane = new Plane(localPlaneNormal, localPlanePoint);
@@ -132,6 +133,7 @@ public class LBCuttingTool : MonoBehaviour {
 		// Each piece is pushed away from the cut along opposite sides of the plane normal.
 		retGo1 = CreateNewObject(meshOut1, -localPlaneNormal);
 		retGo2 = CreateNewObject(meshOut2, localPlaneNormal);
+		Destroy(mMeshFilter.mesh);
         
 		DestroyImmediate(gameObject);
 	}

@@ -430,6 +430,11 @@ namespace UnityEngine
             Vector4 r = this * new Vector4(p.x, p.y, p.z, 1f);
             return new Vector3(r.x, r.y, r.z) / r.w;
         }
+        public Vector3 MultiplyVector(Vector3 v)
+        {
+            Vector4 r = this * new Vector4(v.x, v.y, v.z, 0f);
+            return new Vector3(r.x, r.y, r.z);
+        }
         public static Matrix4x4 TRS(Vector3 pos, Quaternion q, Vector3 s)
         {
             Vector3 ax = q * new Vector3(s.x, 0, 0), ay = q * new Vector3(0, s.y, 0), az = q * new Vector3(0, 0, s.z);

@@ -39,6 +39,7 @@ namespace Game.Tests
         public void CutSplitsACubeIntoTwoClosedPiecesAndDiscardsSlivers()
         {
             GameObject go = new GameObject("cube", typeof(MeshFilter), typeof(MeshCollider), typeof(Rigidbody));
+            go.transform.position = new Vector3(0, 5, 0);
             Mesh cube = Cube();
             go.GetComponent<MeshFilter>().sharedMesh = cube;
             go.GetComponent<MeshCollider>().sharedMesh = cube;
@@ -81,8 +82,11 @@ namespace Game.Tests
             GameObject c, d;
             b.GetComponent<LBCuttingTool>().Cut(new Plane(Vector3.right, new Vector3(0.46f, 0, 0)), out c, out d);
             Host.Step();
+            Assert.True(mb == null);
             Rigidbody rd = d.GetComponent<Rigidbody>();
             Assert.Equal(0.08f, rd.mass, 3);
+            // Pushed along the cut normal (+x) plus DiscardForceDir (1, 1, 1), wherever the piece is.
+            Assert.Equal(rd.velocity.z, rd.velocity.y, 4);
             Assert.Equal(RigidbodyConstraints.None, rd.constraints);
             Assert.True(d.GetComponent<Collider>().isTrigger);
             Assert.False(c.GetComponent<Collider>().isTrigger);
@@ -91,9 +95,29 @@ namespace Game.Tests
             d.GetComponent<LBCuttingTool>().Cut(new Plane(Vector3.right, new Vector3(0.48f, 0, 0)), out e, out f);
             Assert.Null(e);
             Assert.True(d != null);
+            Mesh md = MeshOf(d);
             Host.Run(1.1f);
             Assert.True(d == null);
+            Assert.True(md == null);
             Assert.True(c != null);
+            Assert.True(cube != null && ma != null);
+        }
+
+        [Fact]
+        public void CutFollowsTheParentsScale()
+        {
+            GameObject parent = new GameObject("parent");
+            GameObject go = new GameObject("cube", typeof(MeshFilter), typeof(MeshCollider));
+            go.transform.parent = parent.transform;
+            parent.transform.localScale = new Vector3(2, 1, 1);
+            go.GetComponent<MeshFilter>().sharedMesh = Cube();
+            LBCuttingTool tool = go.AddComponent<LBCuttingTool>();
+            Host.Step();
+            GameObject a, b;
+            tool.Cut(new Plane(new Vector3(1, 1, 0).normalized, Vector3.zero), out a, out b);
+            // The world plane x + y = 0 is 2x + y = 0 in the cube's space.
+            Assert.All(MeshOf(a).vertices, p => Assert.True(2 * p.x + p.y <= 0.0001f));
+            Assert.All(MeshOf(b).vertices, p => Assert.True(2 * p.x + p.y >= -0.0001f));
         }
 
         [Fact]
