@@ -404,9 +404,9 @@ public class LBFluidWave : MonoBehaviour
             // Each ring vertex sums the cross products of four neighbours: next in ring, outward,
             // previous, inward (the center for ring 0). On the last ring "outward" is an edge
             // vertex at y=0. Edge and bottom normals keep the up vector from InitVertices.
-            mNormals[index] = Vector3.zero; // PrecisionCircle 表示多少个同心圆 Precision表示这些同心圆上有多少个顶点
             for (int j = 0; j < Precision; ++j)
             {
+                mNormals[index] = Vector3.zero; // PrecisionCircle 表示多少个同心圆 Precision表示这些同心圆上有多少个顶点
                 if (i == 0)
                 {
                     if (j == Precision - 1)

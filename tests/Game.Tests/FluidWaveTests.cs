@@ -54,6 +54,7 @@ namespace Game.Tests
             Host.Step();
             Assert.Equal(1f, mesh.vertices[0].y);
             Assert.Equal(Vector3.up, mesh.normals[1]);
+            Assert.Equal(Vector3.up, mesh.normals[2]);
 
             wave.BaseHeight = 3;
             Host.Step();
