@@ -43,11 +43,13 @@ namespace Game.Tests
 
             Host.SetMouse(centre, true);
             Host.Step();
-            Assert.Equal("button down ", near.Seen);
-            // The release reaches the pressed listener even off the collider.
+            Assert.Equal("down ", near.Seen);
+            // The release reaches the pressed listener even off the collider, but is no click there.
             Host.SetMouse(Vector3.zero, false);
             Host.Step();
-            Assert.Equal("button down up ", near.Seen);
+            Assert.Equal("down up ", near.Seen);
+            Click(centre, centre);
+            Assert.Equal("down up down button up ", near.Seen);
             Assert.Equal("", far.Seen + bare.Seen);
 
             InputTool.isOnUI = true;
@@ -56,7 +58,7 @@ namespace Game.Tests
             new GameObject("events", typeof(EventSystem));
             Host.SetPointerOverUI(-1, true);
             Click(centre, centre);
-            Assert.Equal("button down up ", near.Seen);
+            Assert.Equal("down up down button up ", near.Seen);
         }
 
         [Fact]

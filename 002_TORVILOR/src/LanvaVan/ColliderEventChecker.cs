@@ -25,7 +25,6 @@ namespace LanvaVan
                     mListener = h.collider.gameObject.GetComponent<ColliderEventTriggerListener>();
                     if (mListener)
                     {
-                        mListener.FixedOnMouseUpAsButton();
                         mListener.FixedOnMouseDown();
                         break;
                     }
@@ -34,9 +33,12 @@ namespace LanvaVan
             else if (Input.GetMouseButtonUp(0))
             {
                 // Release goes to the object that was pressed, even if the pointer has since moved
-                // off it.
+                // off it; only a release over it is a click.
                 if (mListener)
                 {
+                    RaycastHit hit;
+                    if (mListener.GetComponent<Collider>().Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out hit, float.MaxValue))
+                        mListener.FixedOnMouseUpAsButton();
                     mListener.FixedOnMouseUp();
                     mListener = null;
                 }
