@@ -149,6 +149,14 @@ namespace Game.Tests
             return SpinWait.SpinUntil(f, 5000);
         }
 
+        static string ReadExactly(TcpClient peer, int count)
+        {
+            byte[] buf = new byte[count];
+            int n = 0, r = 1;
+            while (n < count && r > 0) n += r = peer.GetStream().Read(buf, n, count - n);
+            return Encoding.ASCII.GetString(buf, 0, n);
+        }
+
         [Fact]
         public void ConnectorSendsReceivesAndReportsABrokenPeer()
         {
@@ -165,11 +173,17 @@ namespace Game.Tests
             {
                 Assert.True(Wait(() => rec.Has("connected True")));
                 connector.Send(Encoding.ASCII.GetBytes("ping"));
-                byte[] buf = new byte[4];
-                int n = 0;
-                while (n < 4) n += peer.GetStream().Read(buf, n, 4 - n);
-                Assert.Equal("ping", Encoding.ASCII.GetString(buf));
+                Assert.Equal("ping", ReadExactly(peer, 4));
                 Assert.True(Wait(() => rec.Has("sent 4")));
+
+                // A second send while the first still waits for the peer to read.
+                peer.ReceiveTimeout = 5000;
+                byte[] big = new byte[32 << 20];
+                connector.Send(big);
+                connector.Send(Encoding.ASCII.GetBytes("tail"));
+                Assert.Equal(big.Length + 4, ReadExactly(peer, big.Length + 4).Length);
+                Assert.True(Wait(() => rec.Has("sent " + big.Length)));
+                Assert.False(rec.Has("broken"));
 
                 peer.GetStream().Write(Encoding.ASCII.GetBytes("pong"), 0, 4);
                 Assert.True(Wait(() => { lock (rec.Events) return rec.Read.Length == 4; }));

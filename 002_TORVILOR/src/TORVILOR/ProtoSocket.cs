@@ -12,8 +12,6 @@ namespace TORVILOR
     {
         // 处理连接
         private SocketAsyncEventArgs mConnectAsync;
-        // 处理发送
-        private SocketAsyncEventArgs mSendAsync;
         // 处理接收
         private SocketAsyncEventArgs mReceiveAsync;
         // 当前处理的Socket
@@ -51,9 +49,6 @@ namespace TORVILOR
             mReceiveAsync.Completed += this.OnReceived;
             mReceiveAsync.SetBuffer(_RecvBuffer, 0, _RecvBuffer.Length);
 
-            mSendAsync = new SocketAsyncEventArgs();
-            mSendAsync.Completed += this.OnSended;
-
             mConnectAsync = new SocketAsyncEventArgs();
             // ip must be a literal IP address, not a host name. IPAddress.Parse throws on anything
             // else, and this call is outside the try.
@@ -75,11 +70,13 @@ namespace TORVILOR
             try
             {
                 // Copies the first size bytes, so the caller may reuse its array while the send is
-                // pending.
+                // pending. Each send has its own event args, as the last one may still be in use.
                 byte[] buff = new byte[size];
                 Buffer.BlockCopy(pack, 0, buff, 0, size);
-                mSendAsync.SetBuffer(buff, 0, buff.Length);
-                if (!mSocket.SendAsync(mSendAsync)) OnSended(mSocket, mSendAsync);
+                SocketAsyncEventArgs sendAsync = new SocketAsyncEventArgs();
+                sendAsync.Completed += this.OnSended;
+                sendAsync.SetBuffer(buff, 0, buff.Length);
+                if (!mSocket.SendAsync(sendAsync)) OnSended(mSocket, sendAsync);
 
             }
             catch (Exception e){ DoError("SendAsync Error : " + e.Message); }
@@ -175,7 +172,7 @@ namespace TORVILOR
                 else
                 {
                     if (OnSendResult != null)
-                        OnSendResult(mSessionId, e.Count);
+                        OnSendResult(mSessionId, e.Offset + e.Count);
                 }
             }
             else{ DoError("OnSended Error : " + e.SocketError.ToString()); }
