@@ -137,7 +137,8 @@ namespace Game.Tests
         {
             public readonly List<string> Events = new List<string>();
             public readonly MemoryStream Read = new MemoryStream();
-            public void OnConnected(Connector c, bool result) { lock (Events) Events.Add("connected " + result); }
+            public byte[] Hello;
+            public void OnConnected(Connector c, bool result) { lock (Events) Events.Add("connected " + result); if (Hello != null) c.Send(Hello); }
             public void OnMsgReaded(Connector c, byte[] data) { lock (Events) Read.Write(data, 0, data.Length); }
             public void OnSended(Connector c, int bytes) { lock (Events) Events.Add("sent " + bytes); }
             public void OnBroken(Connector c, string e) { lock (Events) Events.Add("broken " + e); }
@@ -190,6 +191,37 @@ namespace Game.Tests
                 Assert.Equal("pong", Encoding.ASCII.GetString(rec.Read.ToArray()));
             }
             Assert.True(Wait(() => rec.Has("broken [Socket]  [SessionID:1]")), string.Join("|", rec.Events));
+            listener.Stop();
+        }
+
+        class TwiceConnector : Connector
+        {
+            public void OldSocketBreaks() { OnBroken(mSessionId - 1, "old socket broken"); }
+        }
+
+        [Fact]
+        public void ConnectorSendsFromItsConnectedCallbackAndIgnoresTheOldSocket()
+        {
+            Reciever rec = new Reciever { Hello = Encoding.ASCII.GetBytes("hi") };
+            TwiceConnector connector = new TwiceConnector();
+            connector.Initialize(rec);
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            connector.Connect("127.0.0.1", port);
+            using (TcpClient old = listener.AcceptTcpClient())
+            {
+                connector.Connect("127.0.0.1", port);
+                using (TcpClient peer = listener.AcceptTcpClient())
+                {
+                    peer.ReceiveTimeout = 5000;
+                    Assert.Equal("hi", ReadExactly(peer, 2));
+                    connector.OldSocketBreaks();
+                    connector.Send(Encoding.ASCII.GetBytes("ping"));
+                    Assert.Equal("ping", ReadExactly(peer, 4));
+                    Assert.False(rec.Has("broken"));
+                }
+            }
             listener.Stop();
         }
     }

@@ -49,24 +49,28 @@ namespace TORVILOR
 
         protected virtual void OnConnected(int sid, bool result)
         {
-            // The receiver is notified before mConnected changes, so it still sees the old state
-            // during the call.
-            _interfaceMsgReciever.OnConnected(this, result);
+            // A socket replaced by a later Connect no longer speaks for this connector.
+            if (sid != mSessionId) return;
+            // Set before the receiver is notified, so it can send from the call.
             mConnected = result;
+            _interfaceMsgReciever.OnConnected(this, result);
         }
 
         protected virtual void OnReaded(int sid, byte[] data)
         {
+            if (sid != mSessionId) return;
             _interfaceMsgReciever.OnMsgReaded(this, data);
         }
 
         protected virtual void OnSended(int sid, int bytesSent)
         {
+            if (sid != mSessionId) return;
 			_interfaceMsgReciever.OnSended (this, bytesSent);
 		}
 
         protected virtual void OnBroken(int sid, string e)
         {
+            if (sid != mSessionId) return;
             Debug.LogError(e);
             _interfaceMsgReciever.OnBroken(this, e);
             mConnected = false;
