@@ -71,6 +71,8 @@ namespace Game.Tests
             cam.tag = "MainCamera";
             GameObject go = new GameObject("pond");
             go.SetActive(false);
+            Mesh asset = new Mesh { vertices = new Vector3[3] };
+            go.AddComponent<MeshFilter>().sharedMesh = asset;
             go.AddComponent<MeshRenderer>().sharedMaterial = new Material(Shader.Find("Water"));
             Water water = go.AddComponent<Water>();
             water.WaveAmplitude = 0.3f; water.WaveFrequency = 2; water.WaveSteepness = 4; water.WaveSpeed = 1.5f; water.WaveDirection = 90;
@@ -96,9 +98,14 @@ namespace Game.Tests
             Assert.Equal(300, refraction.targetTexture.height);
             Assert.Equal(0, refraction.cullingMask & (1 << 4));
             Assert.Same(refraction.targetTexture, m.GetTexture("_RefractionTex"));
+            RenderTexture texture = refraction.targetTexture;
 
+            // A copy builds its own grid, so destroying it leaves the original's.
+            Object.DestroyImmediate(Object.Instantiate(go));
+            Assert.True(mesh != null && refraction != null);
             Object.DestroyImmediate(go);
-            Assert.True(mesh == null);
+            Assert.True(mesh == null && texture == null && refraction == null);
+            Assert.Equal(3, asset.vertexCount);
         }
     }
 }

@@ -29,6 +29,8 @@ namespace TORVILOR
         protected Camera mRefractionCamera;
         /// <summary> 使用材料 </summary>
         protected Material mMaterial;
+        /// <summary> ResetMesh 为本实例新建的网格 </summary>
+        protected Mesh mMesh;
         /// <summary>折射的RenderTexture渲染精度</summary>
         public float RenderTexturePrecision = 1f;
 
@@ -53,11 +55,16 @@ namespace TORVILOR
         private void OnDestroy()
         {
             MeshFilter mf = GetComponent<MeshFilter>();
-            if (mf && mf.sharedMesh)
+            if (mf && mf.sharedMesh && mf.sharedMesh == mMesh)
             {
                 // ResetMesh creates this mesh for this instance, so it is destroyed here rather
                 // than left behind.
                 DestroyImmediate(mf.sharedMesh);
+            }
+            if (mRefractionCamera)
+            {
+                DestroyImmediate(mRefractionCamera.targetTexture);
+                DestroyImmediate(mRefractionCamera.gameObject);
             }
         }
 
@@ -116,9 +123,11 @@ namespace TORVILOR
                 }
             }
 
-            if (!mf.sharedMesh)
+            // A mesh the filter already holds may be an asset or another object's, so this
+            // instance builds on a mesh of its own.
+            if (!mf.sharedMesh || mf.sharedMesh != mMesh)
             {
-                mf.sharedMesh = new Mesh();
+                mf.sharedMesh = mMesh = new Mesh();
             }
 
             // Clear first, so triangles left from a larger grid never point past a shorter vertex
