@@ -77,6 +77,9 @@ namespace TORVILOR
             if (DataConvertor == null)
             {
                 Debug.LogError("请在HttpManager中配置一个数据转化器");
+                session.IsKilled = true;
+                session.State = HttpSession.SessionState.Completed;
+                yield break;
             }
             if (session.IsKilled)
             {
@@ -91,6 +94,7 @@ namespace TORVILOR
             // A kill during the request discards the response without any callback.
             if (session.IsKilled)
             {
+                www.Dispose();
                 session.State = HttpSession.SessionState.Completed;
                 yield break;
             }
@@ -104,6 +108,7 @@ namespace TORVILOR
                         session.OnResponseFailed.Invoke(www.error);
                     }
                 }
+                www.Dispose();
                 // IsKilled plus Completed lets Update remove this session and start the next one.
                 session.IsKilled = true;
                 session.State = HttpSession.SessionState.Completed;
@@ -112,6 +117,7 @@ namespace TORVILOR
             // The receive package is filled before notifying, so the responser and the callback
             // both see parsed data.
             DataConvertor.FillRevNetData(session.SendPackage.RelevantRevPackage, www.text, www.responseHeaders);
+            www.Dispose();
 
             if (HttpResponser == null || HttpResponser.OnNotifyResponseSucceed(session) == IHttpResponser.HttpResponseResult.CONTINUE)
             {
