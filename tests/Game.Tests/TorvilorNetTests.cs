@@ -137,7 +137,8 @@ namespace Game.Tests
         {
             public readonly List<string> Events = new List<string>();
             public readonly MemoryStream Read = new MemoryStream();
-            public void OnConnected(Connector c, bool result) { lock (Events) Events.Add("connected " + result); }
+            public byte[] Hello;
+            public void OnConnected(Connector c, bool result) { lock (Events) Events.Add("connected " + result); if (Hello != null) c.Send(Hello); }
             public void OnMsgReaded(Connector c, byte[] data) { lock (Events) Read.Write(data, 0, data.Length); }
             public void OnSended(Connector c, int bytes) { lock (Events) Events.Add("sent " + bytes); }
             public void OnBroken(Connector c, string e) { lock (Events) Events.Add("broken " + e); }
@@ -147,6 +148,14 @@ namespace Game.Tests
         static bool Wait(System.Func<bool> f)
         {
             return SpinWait.SpinUntil(f, 5000);
+        }
+
+        static string ReadExactly(TcpClient peer, int count)
+        {
+            byte[] buf = new byte[count];
+            int n = 0, r = 1;
+            while (n < count && r > 0) n += r = peer.GetStream().Read(buf, n, count - n);
+            return Encoding.ASCII.GetString(buf, 0, n);
         }
 
         [Fact]
@@ -165,17 +174,54 @@ namespace Game.Tests
             {
                 Assert.True(Wait(() => rec.Has("connected True")));
                 connector.Send(Encoding.ASCII.GetBytes("ping"));
-                byte[] buf = new byte[4];
-                int n = 0;
-                while (n < 4) n += peer.GetStream().Read(buf, n, 4 - n);
-                Assert.Equal("ping", Encoding.ASCII.GetString(buf));
+                Assert.Equal("ping", ReadExactly(peer, 4));
                 Assert.True(Wait(() => rec.Has("sent 4")));
+
+                // A second send while the first still waits for the peer to read.
+                peer.ReceiveTimeout = 5000;
+                byte[] big = new byte[32 << 20];
+                connector.Send(big);
+                connector.Send(Encoding.ASCII.GetBytes("tail"));
+                Assert.Equal(big.Length + 4, ReadExactly(peer, big.Length + 4).Length);
+                Assert.True(Wait(() => rec.Has("sent " + big.Length)));
+                Assert.False(rec.Has("broken"));
 
                 peer.GetStream().Write(Encoding.ASCII.GetBytes("pong"), 0, 4);
                 Assert.True(Wait(() => { lock (rec.Events) return rec.Read.Length == 4; }));
                 Assert.Equal("pong", Encoding.ASCII.GetString(rec.Read.ToArray()));
             }
             Assert.True(Wait(() => rec.Has("broken [Socket]  [SessionID:1]")), string.Join("|", rec.Events));
+            listener.Stop();
+        }
+
+        class TwiceConnector : Connector
+        {
+            public void OldSocketBreaks() { OnBroken(mSessionId - 1, "old socket broken"); }
+        }
+
+        [Fact]
+        public void ConnectorSendsFromItsConnectedCallbackAndIgnoresTheOldSocket()
+        {
+            Reciever rec = new Reciever { Hello = Encoding.ASCII.GetBytes("hi") };
+            TwiceConnector connector = new TwiceConnector();
+            connector.Initialize(rec);
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            connector.Connect("127.0.0.1", port);
+            using (TcpClient old = listener.AcceptTcpClient())
+            {
+                connector.Connect("127.0.0.1", port);
+                using (TcpClient peer = listener.AcceptTcpClient())
+                {
+                    peer.ReceiveTimeout = 5000;
+                    Assert.Equal("hi", ReadExactly(peer, 2));
+                    connector.OldSocketBreaks();
+                    connector.Send(Encoding.ASCII.GetBytes("ping"));
+                    Assert.Equal("ping", ReadExactly(peer, 4));
+                    Assert.False(rec.Has("broken"));
+                }
+            }
             listener.Stop();
         }
     }
