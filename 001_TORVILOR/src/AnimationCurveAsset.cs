@@ -1,7 +1,7 @@
 using UnityEngine;
 
 namespace TORVILOR {
-    public partial class AnimationCurveAsset : ScriptableObject {
+    public class AnimationCurveAsset : ScriptableObject {
         public AnimationCurve curve;
 
         public AnimationCurveAsset() {
