@@ -45,7 +45,7 @@ public class Coin : MonoBehaviour
             // While this flag is set, CoinTab.Update leaves the coin active even during
             // decorating.
             IsFlyTweenerPlaying = true;
-            GameDataManager.Instance.CallLuaPlaySoundEffect?.Invoke($"Common:getheart");
+            GameDataManager.Instance.CallLuaPlaySoundEffect?.Invoke("Common:getheart");
             FlyTweener = transform
                 .DOMove(CoinTab.transform.position, FlyDuration, false);
             FlyTweener.onComplete = () =>
