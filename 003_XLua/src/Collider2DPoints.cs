@@ -29,17 +29,16 @@ public class Collider2DPoints : MonoBehaviour
         {
             // Expected format is "key|x,y#x,y#...". Floats are read with '.' as the decimal
             // point, and a repeated key throws.
-            var strs = PointsKeyValueList[i].Split('|');
-            string key = strs[0];
-            var strs2 = strs[1].Split('#');
-            Vector2[] array = new Vector2[strs2.Length];
-            for (int j = 0; j < strs2.Length; j++)
+            var keyAndPoints = PointsKeyValueList[i].Split('|');
+            string key = keyAndPoints[0];
+            var pointStrs = keyAndPoints[1].Split('#');
+            Vector2[] points = new Vector2[pointStrs.Length];
+            for (int j = 0; j < pointStrs.Length; j++)
             {
-                var strs3 = strs2[j].Split(',');
-                Vector2 point = new Vector2(float.Parse(strs3[0], CultureInfo.InvariantCulture), float.Parse(strs3[1], CultureInfo.InvariantCulture));
-                array[j] = point;
+                var coords = pointStrs[j].Split(',');
+                points[j] = new Vector2(float.Parse(coords[0], CultureInfo.InvariantCulture), float.Parse(coords[1], CultureInfo.InvariantCulture));
             }
-            PointsDic.Add(key, array);
+            PointsDic.Add(key, points);
         }
     }
 
