@@ -130,9 +130,9 @@ public class MovableDecoration : Decoration
     public override void SetSpritePath(string str)
     {
         // Expects "main|back"; a string without a '|' throws on the second index.
-        string[] array = str.Split('|');
-        mainSpritePath = array[0];
-        backSpritePath = array[1];
+        string[] paths = str.Split('|');
+        mainSpritePath = paths[0];
+        backSpritePath = paths[1];
     }
 
     public virtual void CreateData(int starLevel, string configKey, string spritePath)
@@ -181,13 +181,12 @@ public class MovableDecoration : Decoration
 
     protected virtual void GetSpriteBoundary()
     {
-        Vector2[] path = Collider2D.GetPath(0);
-        foreach (Vector2 vector in path)
+        foreach (Vector2 point in Collider2D.GetPath(0))
         {
             // Records the collider vertices with the smallest and largest X as the left and right
             // extremes used for edge checks.
-            MovableDecorationData.SpriteLeft = ((vector.x < MovableDecorationData.SpriteLeft.x) ? new Vector3(vector.x, vector.y, 0f) : MovableDecorationData.SpriteLeft);
-            MovableDecorationData.SpriteRight = ((vector.x > MovableDecorationData.SpriteRight.x) ? new Vector3(vector.x, vector.y, 0f) : MovableDecorationData.SpriteRight);
+            MovableDecorationData.SpriteLeft = ((point.x < MovableDecorationData.SpriteLeft.x) ? new Vector3(point.x, point.y, 0f) : MovableDecorationData.SpriteLeft);
+            MovableDecorationData.SpriteRight = ((point.x > MovableDecorationData.SpriteRight.x) ? new Vector3(point.x, point.y, 0f) : MovableDecorationData.SpriteRight);
         }
         // Top and bottom of the indication capsule in local space, half its scaled height above
         // and below its centre.
@@ -218,9 +217,9 @@ public class MovableDecoration : Decoration
         // Scale falls linearly as local Y rises and is clamped at zero, so an item high enough
         // never gets a negative scale. Example: StandardScale 1, PerPosYScaleChange 0.001, y 200
         // gives 0.8.
-        float num = StandardScale - y * PerPosYScaleChange;
-        num = ((!(num >= 0f)) ? 0f : num);
-        base.transform.localScale = Vector3.one * num;
+        float scale = StandardScale - y * PerPosYScaleChange;
+        scale = ((!(scale >= 0f)) ? 0f : scale);
+        base.transform.localScale = Vector3.one * scale;
         // Z is set to the local Y so items lower on screen (smaller Y) sit nearer the camera and
         // draw in front of higher ones.
         base.transform.localPosition = new Vector3(base.transform.localPosition.x, base.transform.localPosition.y, base.transform.localPosition.y);
