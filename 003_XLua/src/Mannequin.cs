@@ -243,20 +243,20 @@ public class Mannequin : MovableDecoration
         // ':' to GetEItemTypeByString, and every piece after a '#' becomes one path for that type.
         // A segment without ':' throws IndexOutOfRangeException. Two segments that resolve to the
         // same type make Dictionary.Add throw.
-        string[] tmp = str.Split('|');
-        mainSpritePath = tmp[0];
+        string[] segments = str.Split('|');
+        mainSpritePath = segments[0];
         // Clearing first keeps paths from an earlier call from mixing with the new list.
         ExistedDecoSpritePathDic.Clear();
-        if (tmp.Length > 1)
+        if (segments.Length > 1)
         {
-            for (int i = 1; i < tmp.Length; i++)
+            for (int i = 1; i < segments.Length; i++)
             {
-                GameDataManager.EItemType eItemType = GameDataManager.Instance.GetEItemTypeByString(tmp[i].Split(':')[1]);
+                GameDataManager.EItemType eItemType = GameDataManager.Instance.GetEItemTypeByString(segments[i].Split(':')[1]);
                 ExistedDecoSpritePathDic.Add(eItemType, new List<string>());
-                string[] childTmp = tmp[i].Split('#');
-                for (int j = 1; j < childTmp.Length; j++)
+                string[] pieces = segments[i].Split('#');
+                for (int j = 1; j < pieces.Length; j++)
                 {
-                    ExistedDecoSpritePathDic[eItemType].Add(childTmp[j]);
+                    ExistedDecoSpritePathDic[eItemType].Add(pieces[j]);
                 }
             }
         }
@@ -960,7 +960,7 @@ public class Mannequin : MovableDecoration
         }
 
         // The denominator is fixed at 10.
-        RemainedSuitCountTxt.text = string.Format("{0}/{1}", MannequinData.RemainedSuitCount, 10);
+        RemainedSuitCountTxt.text = string.Format("{0}/{1}", MannequinData.RemainedSuitCount, MannequinData.MaxSuitCount);
     }
 
     private void OnDestroy()
