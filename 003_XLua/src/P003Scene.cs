@@ -69,7 +69,7 @@ public class P003Scene : MonoBehaviour
 
         // The loop assumes item types 1 to 11 are exactly the eleven keys added above. Any other
         // value in that range makes the dictionary lookup throw.
-        for (int i = 1; i < 12; i++)
+        for (int i = 1; i < (int)GameDataManager.EItemType.Overflow; i++)
         {
             GameDataManager.EItemType itemType = (GameDataManager.EItemType)i;
 
