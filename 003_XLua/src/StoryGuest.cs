@@ -356,7 +356,7 @@ public class StoryGuest : MonoBehaviour
     /// </summary>
     private void LoadDecoSprite(Action onLoaded = null)
     {
-        int i = 0;
+        int loadedCount = 0;
         int needLoadCount = 0;
         foreach (var eType in this.DecoSpritePathDic.Keys)
         {
@@ -388,8 +388,8 @@ public class StoryGuest : MonoBehaviour
                                 { 
                                     this.spriteRendererDic[type][k].sprite = resource as Sprite;
                                     
-                                    i++;
-                                    if (i == needLoadCount)
+                                    loadedCount++;
+                                    if (loadedCount == needLoadCount)
                                     {
                                         onLoaded?.Invoke();
                                     }
@@ -411,8 +411,8 @@ public class StoryGuest : MonoBehaviour
                                     // moves the dress by (0.5, -0.2).
                                     this.spriteRendererDic[type][k].transform.localPosition = new Vector3(DressOriginLocalPoses[k].x + d.trimInfo.GetCenterOffset().x / 100, DressOriginLocalPoses[k].y + d.trimInfo.GetCenterOffset().y / 100, this.spriteRendererDic[type][k].transform.localPosition.z);
                                     
-                                    i++;
-                                    if (i == needLoadCount)
+                                    loadedCount++;
+                                    if (loadedCount == needLoadCount)
                                     {
                                         onLoaded?.Invoke();
                                     }
