@@ -28,25 +28,25 @@ public class SwitchObjectByLanguage : MonoBehaviour {
     void Awake () {		
 		for(int a=0;a<gameObject.transform.childCount;a++)
 		{
-			Transform test = gameObject.transform.GetChild(a);
+			Transform child = gameObject.transform.GetChild(a);
 			if(GetLanguage() == "chinese")
 			{				
-				if(test.name.EndsWith("@cn"))
+				if(child.name.EndsWith("@cn"))
 				{
-					test.gameObject.SetActive(true);
+					child.gameObject.SetActive(true);
 				}
 				else
 				{
-					test.gameObject.SetActive(false);
+					child.gameObject.SetActive(false);
 				}				
 			}else
 			{				
-				if(test.name.EndsWith("@en"))
+				if(child.name.EndsWith("@en"))
 				{					
-					test.gameObject.SetActive(true);					
+					child.gameObject.SetActive(true);					
 				}else
 				{					
-					test.gameObject.SetActive(false);
+					child.gameObject.SetActive(false);
 				}
 			}
 		}
