@@ -213,7 +213,7 @@ public class DeerCSUtils
         int endNumber = (int) GetCurrentABType();
 
         if (IsOldUser())
-            endNumber = 2;
+            endNumber = (int)ABConfVersionType.OldUserType;
         return endNumber.ToString();
     }
     #endregion
