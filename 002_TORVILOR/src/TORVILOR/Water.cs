@@ -151,11 +151,10 @@ namespace TORVILOR
             if (mMaterial)
             {
                 //横波和纵波参数，x，y轴
-                const float DirectionAngle = 0.0174532924F;
-                // WaveDirection is in degrees and DirectionAngle converts it to radians. For
+                // WaveDirection is in degrees and Mathf.Deg2Rad converts it to radians. For
                 // example, 90 gives abx = 0.1 and aby ≈ 0.
-                float abx = Mathf.Sin(DirectionAngle * WaveDirection) * 0.1f;
-                float aby = Mathf.Cos(DirectionAngle * WaveDirection) * 0.1f;
+                float abx = Mathf.Sin(Mathf.Deg2Rad * WaveDirection) * 0.1f;
+                float aby = Mathf.Cos(Mathf.Deg2Rad * WaveDirection) * 0.1f;
                 mMaterial.SetVector("_GDirectionAB", new Vector4(abx, aby, 0, 0));
                 // Only the AB wave is driven. CD is zeroed, as are the unused components below.
                 mMaterial.SetVector("_GDirectionCD", Vector4.zero);
