@@ -135,8 +135,8 @@ namespace TORVILOR
             // Stepping i back after RemoveAt keeps the following element from being skipped.
             for(int i = 0; i < HttpSessions.Count; i ++)
             {
-                HttpSession al = HttpSessions[i];
-                if(al.IsKilled && al.State != HttpSession.SessionState.Processing)
+                HttpSession session = HttpSessions[i];
+                if(session.IsKilled && session.State != HttpSession.SessionState.Processing)
                 {
                     HttpSessions.RemoveAt(i);
                     i--;
