@@ -278,11 +278,11 @@ public class LBCameraMoveZoom : MonoBehaviour {
 
 	protected void OnSingleMoving(Vector2 posInScreen){
 		if (!CanMove)return;
-		Vector3 v3, v31;
-		if( CalcHitGroundPointByScreenPos( mLastScreenPos, out v3) && CalcHitGroundPointByScreenPos( posInScreen, out v31)) {
+		Vector3 lastGroundPos, groundPos;
+		if( CalcHitGroundPointByScreenPos( mLastScreenPos, out lastGroundPos) && CalcHitGroundPointByScreenPos( posInScreen, out groundPos)) {
 			// The ground delta is in world units. MoveRatio -1 moves the camera opposite the drag,
 			// so the ground follows the finger.
-			mDestPosition += (v31 - v3) * MoveRatio;
+			mDestPosition += (groundPos - lastGroundPos) * MoveRatio;
 			// Update the anchor only when both rays hit the ground. Otherwise the next move
 			// measures from the last valid position.
 			mLastScreenPos = posInScreen;
@@ -371,14 +371,14 @@ public class LBCameraMoveZoom : MonoBehaviour {
 		// Project the target onto the ground along the camera ray before checking its viewport
 		// position.
 		targetPosInWorld = ray.GetPoint(dis);
-		Vector2 v = GetComponent<Camera>().WorldToViewportPoint(targetPosInWorld);
-		Vector2 v1 = new Vector2 (Mathf.Clamp (v.x, screenMinViewPort.x, screenMaxViewPort.x), Mathf.Clamp (v.y, screenMinViewPort.y, screenMaxViewPort.y));
+		Vector2 viewPos = GetComponent<Camera>().WorldToViewportPoint(targetPosInWorld);
+		Vector2 clampedViewPos = new Vector2 (Mathf.Clamp (viewPos.x, screenMinViewPort.x, screenMaxViewPort.x), Mathf.Clamp (viewPos.y, screenMinViewPort.y, screenMaxViewPort.y));
 
 		// Move only when the target lies outside the viewport box. Afterward the ground point at
 		// the clamped viewport spot becomes the target.
-		if (v != v1) {
+		if (viewPos != clampedViewPos) {
 			Vector3 v3;
-			CalcHitGroundPointByViewPoint (v1, out v3);
+			CalcHitGroundPointByViewPoint (clampedViewPos, out v3);
 			mDestPosition += targetPosInWorld - v3;
 		}
 		GetComponent<Camera>().transform.position = oldCameraPos;
