@@ -78,7 +78,7 @@ public class LBCuttingTool : MonoBehaviour {
 	}
 
 	protected GameObject CreateNewObject(Mesh mesh, Vector3 force) {
-		GameObject o = Instantiate(gameObject) as GameObject;
+		GameObject o = Instantiate(gameObject);
 		o.layer = gameObject.layer;
 		o.transform.parent = gameObject.transform.parent;
 		o.transform.localPosition = gameObject.transform.localPosition;
