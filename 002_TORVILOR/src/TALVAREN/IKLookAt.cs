@@ -96,13 +96,13 @@ namespace TALVAREN
 
         protected void UpdateLocation(Bone ik, Bone ikLookAt, Vector3 tailPos, float weight, float angleLimit, float tolerance, float speed = 10.0f)
         {
-            var ikdir1 = ikLookAt.Trans.position - ik.Trans.position;
-            var ikdir2 = tailPos - ik.Trans.position;
+            var currentDir = ikLookAt.Trans.position - ik.Trans.position;
+            var desiredDir = tailPos - ik.Trans.position;
             // Turn per call is the angle minus tolerance, clamped to 0..limit: angle 50, tolerance
             // 15, limit 30 gives 30; angle 10 gives 0.
-            angleLimit = Mathf.Min(Mathf.Max(0.0f, Vector3.Angle(ikdir1, ikdir2) - tolerance), angleLimit);
+            angleLimit = Mathf.Min(Mathf.Max(0.0f, Vector3.Angle(currentDir, desiredDir) - tolerance), angleLimit);
 
-            var r = Quaternion.FromToRotation(ikdir1, ikdir2) * ik.Trans.rotation;
+            var r = Quaternion.FromToRotation(currentDir, desiredDir) * ik.Trans.rotation;
 
             r = Quaternion.RotateTowards(ik.Trans.rotation, 
                                          Quaternion.Slerp(ik.Trans.rotation, r, weight), angleLimit);
