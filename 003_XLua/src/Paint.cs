@@ -531,8 +531,8 @@ public class Paint : MonoBehaviour
     {
         // 将世界某点距离相机平面的距离作为Z值，获取到世界坐标下的三维坐标点.
         var planeNormal = drawCamera.transform.forward;
-        var vector1 = gameObject.transform.position - drawCamera.transform.position;
-        var projection = Vector3.Dot(planeNormal, vector1);
+        var cameraToObject = gameObject.transform.position - drawCamera.transform.position;
+        var projection = Vector3.Dot(planeNormal, cameraToObject);
         var screenVector = new Vector3(screenPosition.x, screenPosition.y, projection);
         var worldPoint = drawCamera.ScreenToWorldPoint(screenVector);
         DrawLine(worldPoint);
